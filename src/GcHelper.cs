@@ -8,6 +8,7 @@ namespace Avatar {
 	using DevExpress.XtraGrid.Views.Grid;
 	using System;
 	using System.Data;
+	using System.Data.Common;
 	using System.Diagnostics;
 	using System.IO;
 	using System.Text;
@@ -184,6 +185,23 @@ namespace Avatar {
 			dsMaster.Relations.Add(relation);
 			gc.DataSource = dsMaster.Tables["Master"];
 
+			for (int i = 0; i < gc.ViewCollection.Count; i++) {
+				(gc.ViewCollection[i] as GridView).BestFitColumns();
+			}
+		}
+
+		/// <summary>
+		/// 绑定 主从表gc用（带参数，两条查询共用）
+		/// </summary>
+		public static void Bind(GridControl gc, StringBuilder sqlMaster, StringBuilder sqlDetail, params DbParameter[] parms) {
+			DataSet dsMaster = DBHelper.GetDataSet(sqlMaster.ToString(), parms);
+			dsMaster.Tables[0].TableName = "Master";
+			DataTable dtDetail = DBHelper.GetDataTable(sqlDetail.ToString(), parms);
+			dtDetail.DataSet.Tables.Remove(dtDetail);
+			dtDetail.TableName = "Detail";
+			dsMaster.Tables.Add(dtDetail);
+			dsMaster.Relations.Add(new DataRelation("单据明细", dsMaster.Tables["Master"].Columns["Id"], dtDetail.Columns["Id"], false));
+			gc.DataSource = dsMaster.Tables["Master"];
 			for (int i = 0; i < gc.ViewCollection.Count; i++) {
 				(gc.ViewCollection[i] as GridView).BestFitColumns();
 			}
