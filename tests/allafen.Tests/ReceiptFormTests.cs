@@ -1,0 +1,183 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace Avatar.Tests
+{
+    /// <summary>
+    /// The receipt jobs of the two fixed tabs (FrmEdit, FrmList), the recycle bin and the statistics, driven through
+    /// the forms' own handlers on the main window as the program opens it.
+    /// </summary>
+    public class ReceiptFormTests : ProgramTest
+    {
+        FrmMain main;
+        FrmEdit edit => FrmEdit.Instance;
+        FrmList list => FrmList.Instance;
+
+        public ReceiptFormTests()
+        {
+            CurrentUser.Username = "admin"; CurrentUser.Power = "管理员";
+            ReceiptHelper.InitSetting();
+            ReceiptHelper.GetTransplateData();
+            main = new FrmMain();
+            Harness.Answer(() => main.Show(), DialogResult.Cancel);
+            while (FrmEdit.Instance == null || !FrmEdit.Instance.Visible) Application.DoEvents();
+        }
+
+        static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+
+        static void Click(object form, string handler, object sender = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender ?? form, EventArgs.Empty });
+
+        /// <summary>Types text into a cell of a grid through its editing control, as a user does.</summary>
+        static void Type(DataGridView dgv, int row, string col, string text)
+        {
+            dgv.CurrentCell = dgv.Rows[row].Cells[col];
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = text;
+            dgv.EndEdit();
+        }
+
+        /// <summary>Fills the edit tab with a customer and two lines (2 × 12.50 and 3 × 10 at full price) and presses 开单.</summary>
+        string SaveReceipt(string customer = "张三")
+        {
+            Field<GridLookUpEdit>(edit, "cbbCustomerNo").Text = "C" + customer.GetHashCode();
+            Field<TextEdit>(edit, "txtCustomerName").Text = customer;
+            var dgv = edit.dgvDetail;
+            Type(dgv, 0, "GoodsName", "铅笔"); Type(dgv, 0, "Discount", "10"); Type(dgv, 0, "GoodsPrice", "12.50"); Type(dgv, 0, "Num", "2");
+            Type(dgv, 1, "GoodsName", "本子"); Type(dgv, 1, "Discount", "10"); Type(dgv, 1, "GoodsPrice", "10"); Type(dgv, 1, "Num", "3");
+            var texts = Harness.Answer(() => Field<SimpleButton>(edit, "btnAdd").PerformClick());
+            Assert.Contains("保存成功，可在【开单记录】界面继续打印", texts);
+            return DBHelper.GetDataTable("select Id from tb_ReceiptMain order by CreateDate desc limit 1").Rows[0][0].ToString();
+        }
+
+        static DataRow Main(string id) => DBHelper.GetDataTable("select * from tb_ReceiptMain where Id='" + id + "'").Rows[0];
+
+        [Fact]
+        public void SaveFromEditTab_WritesReceiptWithTwoLines_AndListShowsIt()
+        {
+            string id = SaveReceipt();
+            DataRow m = Main(id);
+            Assert.Equal(55m, Convert.ToDecimal(m["Total"]));
+            Assert.Equal(55m, Convert.ToDecimal(m["ActualTotal"]));
+            Assert.Equal("伍拾伍元整", m["TotalBig"].ToString());
+            Assert.Equal("张三", m["CustomerName"].ToString());
+            Assert.Equal("admin", m["Creator"].ToString());
+            var lines = DBHelper.GetDataTable("select * from tb_ReceiptDetail where Id='" + id + "' order by [Index]");
+            Assert.Equal(new[] { "铅笔", "本子" }, lines.Rows.Cast<DataRow>().Select(r => r["GoodsName"].ToString()));
+            Assert.Equal(25m, Convert.ToDecimal(lines.Rows[0]["SubTotal"]));
+            Assert.True(DBHelper.Exists("select count(*) from tb_Customer where CustomerName='张三'"));
+            Assert.Equal(1, list.gvList.RowCount);
+            Assert.Equal(m["ReceiptNo"].ToString(), list.gvList.GetRowCellValue(0, "ReceiptNo").ToString());
+        }
+
+        [Fact]
+        public void SaveFromEditTab_RefusesZeroTotal()
+        {
+            Field<TextEdit>(edit, "txtCustomerName").Text = "张三";
+            var texts = Harness.Answer(() => Field<SimpleButton>(edit, "btnAdd").PerformClick());
+            Assert.Contains(texts, t => t.StartsWith("合计金额不能小于或等于 0"));
+            Assert.Equal(0, ReceiptHelper.GetRecordCount());
+        }
+
+        [Fact]
+        public void ModifyFromList_SavesChangedLines()
+        {
+            string id = SaveReceipt();
+            list.gvList.FocusedRowHandle = 0;
+            Click(list, "btnEdit_Click");
+            Assert.True(edit.btnEdit.Enabled);
+            Assert.Equal("12.50", edit.dgvDetail.Rows[0].Cells["GoodsPrice"].Value.ToString());
+            Type(edit.dgvDetail, 1, "Num", "5");
+            var texts = Harness.Answer(() => edit.btnEdit.PerformClick());
+            Assert.Contains("修改成功！", texts);
+            DataRow m = Main(id);
+            Assert.Equal(75m, Convert.ToDecimal(m["Total"]));
+            Assert.Equal(1, Convert.ToInt32(m["DataEditCount"]));
+            Assert.Equal(1, ReceiptHelper.GetRecordCount());
+            Assert.False(edit.btnEdit.Enabled);
+        }
+
+        [Fact]
+        public void ListMenu_ChangesStatusOfSelectedReceipts()
+        {
+            string id = SaveReceipt();
+            list.gvList.SelectAll();
+            var pm = Field<PopupMenu>(list, "pmList");
+            var item = Enumerable.Range(0, pm.ItemLinks.Count).Select(i => pm.ItemLinks[i].Item).First(i => i.Caption == "已收款");
+            item.PerformClick();
+            DataRow m = Main(id);
+            Assert.Equal("已收款", m["Status"].ToString());
+            Assert.Equal(1, Convert.ToInt32(m["StatusEditCount"]));
+        }
+
+        [Fact]
+        public void ListDelete_MovesToRecycleBin_WhichRestores()
+        {
+            string id = SaveReceipt();
+            list.gvList.SelectAll();
+            Harness.Answer(() => Field<PopupMenu>(list, "pmList").ItemLinks.Cast<BarItemLink>().First(l => l.Caption == "删除").Item.PerformClick(), DialogResult.Yes);
+            Assert.Equal("1", Main(id)["IsDeleted"].ToString());
+            Assert.Equal(0, list.gvList.RowCount);
+
+            var bin = new FrmDeleted();
+            bin.Show();
+            var gv = Field<GridView>(bin, "gvDeleted");
+            Assert.Equal(1, gv.RowCount);
+            Assert.Equal("admin", gv.GetRowCellValue(0, "Deleter").ToString());
+            Click(bin, "btnSelect_Click");
+            Assert.Contains("恢复成功", Harness.Answer(() => Click(bin, "btnRestore_Click")));
+            Assert.Equal("0", Main(id)["IsDeleted"].ToString());
+            Assert.Equal(0, gv.RowCount);
+            Assert.Equal(1, list.gvList.RowCount);
+        }
+
+        /// <summary>Two receipts 10 days apart with different statuses.</summary>
+        void TwoReceipts()
+        {
+            SaveReceipt("张三");
+            SaveReceipt("李四");
+            DBHelper.ExecuteSql("update tb_ReceiptMain set ReceiptDate=datetime('now','localtime','-10 days'), Status='已收款' where CustomerName='李四'");
+        }
+
+        [Fact]
+        public void ListFilters_ByDateAndStatus()
+        {
+            TwoReceipts();
+            var quick = Field<ComboBoxEdit>(list, "cbbQuickSelect");
+            var status = Field<ComboBoxEdit>(list, "cbbQuickStatus");
+            quick.SelectedIndex = quick.Properties.Items.IndexOf("今天");
+            Assert.Equal(1, list.gvList.RowCount);
+            Assert.Equal("张三", list.gvList.GetRowCellValue(0, "CustomerName"));
+            quick.SelectedIndex = quick.Properties.Items.IndexOf("近30天");
+            Assert.Equal(2, list.gvList.RowCount);
+            status.SelectedIndex = status.Properties.Items.IndexOf("已收款");
+            Assert.Equal(1, list.gvList.RowCount);
+            Assert.Equal("李四", list.gvList.GetRowCellValue(0, "CustomerName"));
+            Assert.Equal(status.SelectedIndex, IniHelper.GetInt("Main", "QuickStatusIndex"));
+        }
+
+        [Fact]
+        public void Stat_TotalsTwoReceiptsByStatusAndCustomer()
+        {
+            TwoReceipts();
+            var stat = new FrmStat();
+            stat.MdiParent = main;
+            stat.Show();
+            var gv = Field<GridView>(stat, "gvStat");
+            var group = Field<ComboBoxEdit>(stat, "cbbGroup");
+            Assert.Equal(2, gv.RowCount);
+            group.SelectedIndex = 1;
+            var totals = Enumerable.Range(0, gv.RowCount).ToDictionary(i => gv.GetRowCellValue(i, "GroupName").ToString(), i => Convert.ToDecimal(gv.GetRowCellValue(i, "Total")));
+            Assert.Equal(55m, totals["已收款"]);
+            Assert.Equal(110m, totals.Values.Sum());
+        }
+    }
+}
