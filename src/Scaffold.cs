@@ -6,8 +6,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Avatar
 {
-    public class FrmLogin : Form { }
-
     public class FrmList : Form { public static FrmList Instance; public GridView gvList; public void BindReceiptMain() { } }
 
     public class FrmDeleted : Form { }
@@ -43,6 +41,4 @@ namespace Avatar
     public class FrmHardware : Form { }
 
     public class FrmSqliteTool : Form { }
-
-    public class FrmWeixin : Form { }
 }
