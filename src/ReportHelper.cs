@@ -21,6 +21,7 @@ namespace Avatar
             }
 
             Report report = new Report();
+            report.ReportPrinted += ReportPrinted;
             StringBuilder sql = new StringBuilder();
             ArrayList sqlArr = new ArrayList();
 
