@@ -241,8 +241,14 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void BestFitColumns()
         {
-            Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-            foreach (DataGridViewColumn g in Grid.Columns) if (g.Tag is GridColumn c) c.width = g.Width;
+            foreach (DataGridViewColumn g in Grid.Columns)
+            {
+                if (!(g.Tag is GridColumn c)) continue;
+                var texts = new[] { c.Caption, c.SummaryText() }.Concat(Data == null || !Data.Table.Columns.Contains(c.FieldName) ? new string[0]
+                    : Data.Cast<DataRowView>().Take(1000).Select(r => c.DisplayFormat.GetDisplayText(r[c.FieldName])));
+                c.width = texts.Max(t => TextRenderer.MeasureText(t, Grid.Font).Width) + 16;
+                if (Grid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) g.FillWeight = c.width; else g.Width = c.width;
+            }
         }
 
         public override void SaveLayoutToXml(string xmlFile, OptionsLayoutBase options) =>
