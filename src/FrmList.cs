@@ -281,7 +281,7 @@ namespace Avatar
 			this.gcList.Name = "gcList";
 			this.gcList.MainView = this.gvList;
 			this.gcList.ViewCollection.AddRange(new BaseView[] { this.gvList, this.gvDetail });
-			this.gcList.LevelTree.Nodes.Add("单据明细", this.gvDetail);
+			this.gcList.LevelTree.Nodes.Add(new GridLevelNode { RelationName = "单据明细", LevelTemplate = this.gvDetail });
 			this.gvList.Name = "gvList";
 			this.gvList.GridControl = this.gcList;
 			this.gvList.DoubleClick += new EventHandler(this.btnEdit_Click);

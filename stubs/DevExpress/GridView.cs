@@ -95,6 +95,8 @@ namespace DevExpress.XtraGrid.Views.Base
             footer = new Panel { Dock = DockStyle.Bottom, Height = Grid.ColumnHeadersHeight, Visible = false, BorderStyle = BorderStyle.FixedSingle };
             host.Controls.AddRange(new Control[] { Grid, findPanel, footer });
             findBox.TextChanged += (s, e) => ApplyFilter();
+            Grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClick?.Invoke(this, e); };
+            Grid.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
             footer.Paint += PaintFooter;
             Grid.Scroll += (s, e) => footer.Invalidate();
             Grid.CellFormatting += (s, e) =>
@@ -116,6 +118,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public ColumnViewOptionsBehavior OptionsBehavior { get; }
         public ColumnViewOptionsFind OptionsFind { get; }
+        public event EventHandler DoubleClick;
+        public event MouseEventHandler MouseUp;
         public string ActiveFilterString { get => activeFilter ?? ""; set { activeFilter = value; ApplyFilter(); } }
         internal override Control Host => host;
         internal virtual string ExtraFilter => null;
