@@ -217,9 +217,18 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item) { Manager?.Items.AddIfMissing(item); return ItemLinks.Add(item); }
     }
 
+    // Sized to the bars it holds, whatever size the designer (or form scaling) gives it.
     public class BarDockControl : Panel
     {
         public BarManager Manager { get; set; }
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            int content = Controls.Cast<Control>().Sum(c => Dock == DockStyle.Left || Dock == DockStyle.Right ? c.Width : c.Height);
+            if (Dock == DockStyle.Top || Dock == DockStyle.Bottom) height = content;
+            else if (Dock == DockStyle.Left || Dock == DockStyle.Right) width = content;
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+        protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); e.Control.SizeChanged += (s, a) => Height = Height; Height = Height; }
     }
 
     public class BarManager : Component, ISupportInitialize, IDXMenuManager
@@ -253,6 +262,7 @@ namespace DevExpress.XtraBars
             {
                 bool bottom = bar == StatusBar || bar.DockStyle == BarDockStyle.Bottom;
                 ToolStrip strip = bottom ? new StatusStrip { SizingGrip = false } : bar == MainMenu ? new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+                if (bar.OptionsBar.MultiLine && !bottom) strip.LayoutStyle = ToolStripLayoutStyle.Flow;
                 strip.Name = bar.BarName;
                 strip.Dock = bottom ? DockStyle.Bottom : DockStyle.Top;
                 strip.ShowItemToolTips = true;
@@ -262,9 +272,7 @@ namespace DevExpress.XtraBars
                     strip.Items.Add(bottom ? StatusView(link) : MenuView(link, false));
                 }
                 var dock = DockControls.FirstOrDefault(d => d.Dock == strip.Dock);
-                Control host = dock ?? Form;
-                host.Controls.Add(strip);
-                if (dock != null) dock.Height = dock.Controls.Cast<Control>().Sum(c => c.Height);
+                (dock ?? Form).Controls.Add(strip);
             }
         }
 

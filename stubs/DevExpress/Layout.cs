@@ -136,6 +136,7 @@ namespace DevExpress.XtraLayout
         LayoutControlGroup root;
         readonly ToolTip tip = new ToolTip();
         BaseLayoutItem hover;
+        SizeF scale = new SizeF(1, 1);
         public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
         public LayoutControlGroup Root
         {
@@ -166,6 +167,12 @@ namespace DevExpress.XtraLayout
             if (item is LayoutControlGroup g) foreach (var i in g.Items) ShowControls(i);
             else if (item is LayoutControlItem li && li.Control != null) li.Control.Visible = li.Visible;
         }
+        // Form scaling moves the controls; the designer's caption widths are scaled alike.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            scale = new SizeF(scale.Width * factor.Width, scale.Height * factor.Height);
+            base.ScaleControl(factor, specified);
+        }
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
@@ -184,8 +191,9 @@ namespace DevExpress.XtraLayout
             if (!HasCaption(i)) return new Rectangle(cb.Left, cb.Top, 0, cb.Height);
             var img = i.ImageOptions.Image;
             int w = TextRenderer.MeasureText(i.Text, CaptionFont(i)).Width + (img != null ? img.Width + 4 : 0);
-            w = Math.Max(w, i.TextSize.Width);
-            return new Rectangle(cb.Left - i.TextToControlDistance - w, cb.Top, w, cb.Height);
+            w = Math.Max(w, (int)(i.TextSize.Width * scale.Width));
+            int d = (int)(i.TextToControlDistance * scale.Width);
+            return new Rectangle(cb.Left - d - w, cb.Top, w, cb.Height);
         }
         Rectangle ItemRect(BaseLayoutItem item)
         {

@@ -106,7 +106,7 @@ namespace DevExpress.XtraTabbedMdi
             close = new Button { Dock = DockStyle.Right, Width = 24, Text = "×", FlatStyle = FlatStyle.Flat, TabStop = false };
             close.FlatAppearance.BorderSize = 0;
             close.Click += (s, e) => SelectedPage?.MdiChild.Close();
-            bar = new Panel { Dock = DockStyle.Top, Height = tabs.ItemSize.Height + 4, Visible = false };
+            bar = new Panel { Dock = DockStyle.Top, Height = tabs.Font.Height + 12, Visible = false };
             bar.Controls.Add(tabs);
             bar.Controls.Add(close);
             tabs.SelectedIndexChanged += (s, e) =>
@@ -116,7 +116,7 @@ namespace DevExpress.XtraTabbedMdi
                 SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             };
             parent.Controls.Add(bar);
-            parent.Controls.SetChildIndex(bar, parent.Controls.GetChildIndex(c) + 1);
+            parent.Controls.SetChildIndex(bar, 0);
             if (images != null) Images = images;
         }
         void Watch(Form f)
@@ -134,7 +134,7 @@ namespace DevExpress.XtraTabbedMdi
             tabs.TabPages.Add(p.Tab);
             bar.Visible = true;
             f.FormBorderStyle = FormBorderStyle.None;
-            f.WindowState = FormWindowState.Maximized;
+            f.Dock = DockStyle.Fill;
             SelectedPage = p;
         }
         void RemovePage(Form f)
