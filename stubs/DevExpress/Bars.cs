@@ -323,7 +323,7 @@ namespace DevExpress.XtraBars
         public PopupMenu() { LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }
-        public BarManager Manager { get => manager; set { manager = value; foreach (var l in ItemLinks) manager?.Items.AddIfMissing(l.Item); } }
+        public BarManager Manager { get => manager; set => manager = value; }
         public string Name { get; set; }
         public object Tag { get; set; }
         public string MenuCaption { get; set; }

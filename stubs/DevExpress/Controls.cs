@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors
             ImageOptions.Changed = () => { Image = ImageOptions.Image; ImageAlign = ContentAlignment.MiddleLeft; TextImageRelation = TextImageRelation.ImageBeforeText; };
             UseVisualStyleBackColor = true;
         }
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public IStyleController StyleController { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
@@ -73,7 +73,7 @@ namespace DevExpress.XtraEditors
             AutoSize = true;
             Appearance.Changed += (s, e) => ApplyAppearance();
         }
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
         public bool LineVisible { get; set; }
         public bool AllowHtmlString { get; set; }
@@ -84,7 +84,7 @@ namespace DevExpress.XtraEditors
             get => superTip;
             set { superTip = value; if (tip == null) tip = new ToolTip(); tip.SetToolTip(this, value?.ToString()); }
         }
-        public new LabelAutoSizeMode AutoSizeMode
+        public LabelAutoSizeMode AutoSizeMode
         {
             get => mode;
             set { mode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); }
