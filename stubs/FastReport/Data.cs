@@ -6,7 +6,7 @@ namespace FastReport.Data
 {
     public class DataSourceBase : Base
     {
-        public DataTable Table { get; set; }
+        internal DataTable Table;
     }
 
     public class Relation : Base
