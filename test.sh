@@ -3,6 +3,7 @@
 # The last line it prints is "N passed, N failed"; it exits non-zero when the build or a test fails.
 set -o pipefail
 cd "$(dirname "$0")"
+bash .ci/printer
 dotnet build tests/allafen.Tests/allafen.Tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 cd tests/allafen.Tests/bin
 export MONO_IOMAP=all
