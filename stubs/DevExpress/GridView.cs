@@ -27,7 +27,6 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         bool editable = true;
         public bool Editable { get => editable; set => Set(ref editable, value); }
-        public bool ReadOnly { get => !editable; set => Set(ref editable, !value); }
     }
 
     public class ColumnViewOptionsFind : ViewBaseOptions
@@ -74,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly TextBox findBox = new TextBox { Dock = DockStyle.Fill };
         internal DataView Data;
         internal string DetailFilter;
-        string activeFilter;
         bool building;
 
         public ColumnView()
@@ -116,7 +114,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public ColumnViewOptionsBehavior OptionsBehavior { get; }
         public ColumnViewOptionsFind OptionsFind { get; }
-        public string ActiveFilterString { get => activeFilter ?? ""; set { activeFilter = value; ApplyFilter(); } }
         internal override Control Host => host;
         internal virtual string ExtraFilter => null;
 
@@ -176,7 +173,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Data == null) return;
             string findFilter = OptionsFind.AlwaysVisible ? Like(Columns.Where(c => c.Visible && Data.Table.Columns.Contains(c.FieldName)), findBox.Text) : null;
-            Data.RowFilter = string.Join(" AND ", new[] { activeFilter, ExtraFilter, findFilter, DetailFilter }.Where(s => !string.IsNullOrEmpty(s)).Select(s => "(" + s + ")"));
+            Data.RowFilter = string.Join(" AND ", new[] { ExtraFilter, findFilter, DetailFilter }.Where(s => !string.IsNullOrEmpty(s)).Select(s => "(" + s + ")"));
             UpdateSummaries();
         }
 

@@ -79,6 +79,7 @@ namespace DevExpress.XtraEditors
             {
                 hooked = PopupGrid;
                 var view = hooked;
+                view.OptionsBehavior.Editable = false;
                 view.Grid.CellClick += (s, e) => { if (e.RowIndex >= 0 && PopupGrid == view) AcceptRow(view.RowAt(e.RowIndex)); };
             }
             UpdateDisplay();
