@@ -436,7 +436,7 @@ namespace Avatar
         /// </summary>
         /// <param name="cbbQuickStatus"></param>
         /// <param name="pmList"></param>
-        public static void InitStatus(ComboBoxEdit cbbQuickStatus, PopupMenu pmList)
+        public static void InitStatus(ComboBoxEdit cbbQuickStatus, PopupMenu pmList = null)
         {
             StringBuilder stb = new StringBuilder();
             stb.Append(" select *       ");

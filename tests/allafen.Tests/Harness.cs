@@ -22,6 +22,10 @@ namespace Avatar.Tests
     {
         public static readonly string Dir = Application.StartupPath;
 
+        // The runner's test AppDomain reports BaseDirectory without its trailing separator under Mono, so the
+        // program's default "BaseDirectory + Config.ini" would name a file beside the folder instead of in it.
+        static Harness() { IniHelper.DefaultFile = Path.Combine(Dir, "Config.ini"); }
+
         public static void Reset()
         {
             File.Copy(Path.Combine(Dir, "Data.mdb.seed"), Path.Combine(Dir, "Data.mdb"), true);
