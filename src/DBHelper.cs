@@ -330,7 +330,7 @@ namespace Avatar
         //向下移动记录
         public static void MoveDown(string TableName, string FieldName, string CurId, string CurSort)
         {
-            if (GetMaxID(FieldName, TableName) == Convert.ToInt32(CurSort)) return;
+            if (GetMaxID(FieldName, TableName) - 1 == Convert.ToInt32(CurSort)) return;
 
             StringBuilder strSql = new StringBuilder();
 

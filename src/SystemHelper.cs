@@ -86,7 +86,12 @@ namespace Avatar
         {
             try
             {
-                Process.Start(new ProcessStartInfo(target) { UseShellExecute = true });
+                // Mono's shell execute on Linux gives up before it reaches the desktop's opener, so there the
+                // opener (xdg-open) is run directly.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false });
+                else
+                    Process.Start(new ProcessStartInfo(target) { UseShellExecute = true });
             }
             catch (Exception ex)
             {
