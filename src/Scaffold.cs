@@ -25,20 +25,4 @@ namespace Avatar
     public class FrmCustomerImport : Form { }
 
     public class FrmGoodsImport : Form { }
-
-    public class FrmEditPassword : Form { }
-
-    public class FrmSetting : Form { }
-
-    public class FrmTranslate : Form { }
-
-    public class FrmCompany : Form { }
-
-    public class FrmReceiptNo : Form { }
-
-    public class FrmTemplate : Form { }
-
-    public class FrmHardware : Form { }
-
-    public class FrmSqliteTool : Form { }
 }
