@@ -90,7 +90,7 @@ namespace Avatar
 				texts[i] = new TextEdit { Name = "txt" + fields[i, 0] };
 				layoutControl1.Root.Items.Add(Item(texts[i], fields[i, 1], 0, i * 36));
 			}
-			peLogo = new PictureEdit { Name = "peLogo" };
+			peLogo = new PictureEdit { Name = "peLogo", BorderStyle = BorderStyle.FixedSingle };
 			btnLogo = new SimpleButton { Name = "btnLogo", Text = "选择图片" };
 			btnLogo.Click += btnLogo_Click;
 			btnCleanLogo = new SimpleButton { Name = "btnCleanLogo", Text = "清除图片" };
