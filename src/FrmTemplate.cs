@@ -143,7 +143,7 @@ namespace Avatar
 			using (DataSet ds = DBHelper.GetDataSet(sqlArr, new string[] { "Com", "Tran", "Master", "Detail" }))
 			{
 				report.RegisterData(ds, true);
-				report.Design();
+				if (!report.Design()) return;
 			}
 			StringBuilder sql = new StringBuilder(" update tb_Template set Content = @Content where Id = @Id ");
 			if (DBHelper.Update(sql, new SQLiteParameter("@Content", report.SaveToString()), new SQLiteParameter("@Id", DgvHelper.GetString(dgv, "Id"))))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -166,6 +167,18 @@ namespace Avatar.Tests
             Assert.Equal("True", Scalar("select IsDefault from tb_Template where Title = '模板A'"));
             Assert.Equal(0L, Scalar("select count(*) from tb_Template where Title <> '模板A' and IsDefault = 'True'"));
             ClickRow(f, "Title", "模板A");
+            var fields = new List<object>();
+            Harness.Answer(() => Click(f, "btnDesign"), DialogResult.OK, dlg =>
+            {
+                fields.AddRange(dlg.Controls.OfType<ListBox>().First().Items.Cast<object>());
+                dlg.Controls.OfType<TextBox>().First().Text = "<Report><ReportPage Name=\"Page1\"/></Report>";
+                dlg.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal("<Report><ReportPage Name=\"Page1\"/></Report>", Scalar("select Content from tb_Template where Title = '模板A'"));
+            Assert.Contains("[Com.CompanyName]", fields);
+            Assert.Contains("[Tran.ReceiptNo]", fields);
+            Assert.Contains("[Master.ReceiptNo]", fields);
+            Assert.Contains("[Detail.GoodsName]", fields);
             Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
             Assert.Equal(0L, Scalar("select count(*) from tb_Template where Title = '模板A'"));
         }
