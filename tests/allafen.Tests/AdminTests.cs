@@ -184,7 +184,7 @@ namespace Avatar.Tests
         }
 
         [Fact]
-        public void Developer_EncryptThenDecryptDatabase()
+        public void Developer_EncryptDecryptAndTools()
         {
             string db = Path.Combine(Harness.Dir, "Data.mdb");
             Func<string> header = () => { var b = new byte[15]; using (var s = File.OpenRead(db)) s.Read(b, 0, 15); return System.Text.Encoding.ASCII.GetString(b); };
@@ -204,6 +204,12 @@ namespace Avatar.Tests
             Assert.Equal("SQLite format 3", header());
             Assert.Equal("Morgan", IniHelper.GetString("Main", "Developer"));
             menu.HidePopup();
+
+            Get<BarButtonItem>(f, "barBtnHardware").PerformClick();
+            var hardware = (DataTable)Get<DataGridView>(Application.OpenForms.OfType<FrmHardware>().Single(), "dgv").DataSource;
+            Assert.Equal(RegMachineHelper.GetMachine(), hardware.Rows[0]["Value"]);
+            Get<BarButtonItem>(f, "barBtnSqliteTool").PerformClick();
+            Assert.Single(Application.OpenForms.OfType<FrmSqliteTool>());
         }
 
         [Fact]
