@@ -33,13 +33,13 @@ namespace Avatar
 		private void btnSave_Click(object sender, EventArgs e)
 		{
 			int decimals, printCopies, detailRows, mainRows, batchDetailRows;
-			if (!int.TryParse(txtDecimals.Text.Trim(), out decimals) || decimals < 0
+			if (!int.TryParse(txtDecimals.Text.Trim(), out decimals) || decimals < 0 || decimals > 3
 				|| !int.TryParse(txtPrintCopies.Text.Trim(), out printCopies) || printCopies <= 0
 				|| !int.TryParse(txtDetailRows.Text.Trim(), out detailRows) || detailRows <= 0
 				|| !int.TryParse(txtMainRows.Text.Trim(), out mainRows) || mainRows <= 0
 				|| !int.TryParse(txtBatchDetailRows.Text.Trim(), out batchDetailRows) || batchDetailRows <= 0)
 			{
-				lblMsg.Text = "请输入正确的数字（小数位数不小于 0，其他大于 0）";
+				lblMsg.Text = "请输入正确的数字（小数位数为 0 到 3，其他大于 0）";
 				return;
 			}
 			Setting.Decimals = decimals;
