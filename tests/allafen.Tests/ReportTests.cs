@@ -50,8 +50,9 @@ namespace Avatar.Tests
                 text = string.Join("\n", ((IEnumerable)f.GetType().GetField("Pages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Cast<object>());
                 f.Close();
             });
-            string[] first = text.Substring(0, text.IndexOf("SJ-0002")).Split('\n'), second = text.Substring(text.IndexOf("SJ-0002")).Split('\n');
-            Assert.Contains("单据编号：SJ-0001", first);
+            string[] receipts = text.Split(new[] { "单据编号：" }, StringSplitOptions.None);
+            string[] first = receipts.Single(r => r.StartsWith("SJ-0001")).Split('\n'), second = receipts.Single(r => r.StartsWith("SJ-0002")).Split('\n');
+            Assert.Equal(3, receipts.Length);
             Assert.Contains("客户名称：张三商行", first);
             Assert.Contains("螺丝刀", first);
             Assert.Contains("扳手", first);
