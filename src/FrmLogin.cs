@@ -68,22 +68,6 @@ namespace Avatar
 		}
 		#endregion
 
-		private void btnCancel_Click(object sender, EventArgs e)
-		{
-			DialogResult = DialogResult.Cancel;
-		}
-
-		/// <summary>
-		/// 回车登录，ESC取消
-		/// </summary>
-		private void FrmLogin_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Enter)
-				btnLogin_Click(sender, e);
-			else if (e.KeyCode == Keys.Escape)
-				btnCancel_Click(sender, e);
-		}
-
 		#region Designer
 		private LabelControl lblUsername;
 		private LabelControl lblPassword;
@@ -127,17 +111,17 @@ namespace Avatar
 			this.btnCancel.Size = new Size(90, 30);
 			this.btnCancel.TabIndex = 3;
 			this.btnCancel.Text = "取消";
-			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+			this.btnCancel.DialogResult = DialogResult.Cancel;
 			this.ClientSize = new Size(340, 180);
 			this.Controls.AddRange(new Control[] { this.lblUsername, this.lblPassword, this.txtUsername, this.txtPassword, this.btnLogin, this.btnCancel });
+			this.AcceptButton = this.btnLogin;
+			this.CancelButton = this.btnCancel;
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "FrmLogin";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "用户登录";
-			this.KeyDown += new KeyEventHandler(this.FrmLogin_KeyDown);
 			this.Load += new EventHandler(this.FrmLogin_Load);
 			this.ResumeLayout(false);
 		}
