@@ -20,6 +20,15 @@ namespace Avatar
 			ReceiptHelper.InitTranslate(this);
 		}
 
+		/// <summary>
+		/// 按下ESC关闭
+		/// </summary>
+		private void FrmWeixin_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Escape)
+				Close();
+		}
+
 		#region Designer
 		private PictureBox picQRCode;
 		private LabelControl lblCaption;
@@ -44,11 +53,13 @@ namespace Avatar
 			this.Controls.Add(this.picQRCode);
 			this.Controls.Add(this.lblCaption);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "FrmWeixin";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "微信公众号";
+			this.KeyDown += new KeyEventHandler(this.FrmWeixin_KeyDown);
 			this.Load += new EventHandler(this.FrmWeixin_Load);
 			((System.ComponentModel.ISupportInitialize)(this.picQRCode)).EndInit();
 			this.ResumeLayout(false);
