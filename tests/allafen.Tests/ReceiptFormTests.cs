@@ -27,7 +27,7 @@ namespace Avatar.Tests
             ReceiptHelper.GetTransplateData();
             main = new FrmMain();
             Harness.Answer(() => main.Show(), DialogResult.Cancel);
-            while (FrmEdit.Instance == null || !FrmEdit.Instance.Visible) Application.DoEvents();
+            while (FrmEdit.Instance == null || FrmEdit.Instance.IsDisposed || !FrmEdit.Instance.Visible) Application.DoEvents();
         }
 
         static T Field<T>(object form, string name) =>
@@ -94,7 +94,7 @@ namespace Avatar.Tests
             list.gvList.FocusedRowHandle = 0;
             Click(list, "btnEdit_Click");
             Assert.True(edit.btnEdit.Enabled);
-            Assert.Equal("12.50", edit.dgvDetail.Rows[0].Cells["GoodsPrice"].Value.ToString());
+            Assert.Equal(12.5m, Convert.ToDecimal(edit.dgvDetail.Rows[0].Cells["GoodsPrice"].Value));
             Type(edit.dgvDetail, 1, "Num", "5");
             var texts = Harness.Answer(() => edit.btnEdit.PerformClick());
             Assert.Contains("修改成功！", texts);
