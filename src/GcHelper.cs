@@ -201,9 +201,7 @@ namespace Avatar {
 			if (dlg.ShowDialog() == DialogResult.OK) {
 				ExcelDataSource excel = new ExcelDataSource();
 				excel.FileName = dlg.FileName;
-				// The options object is a CsvSourceOptions; the empty-row and header flags below
-				// are set on it.
-				excel.SourceOptions = new CsvSourceOptions();
+				excel.SourceOptions = new ExcelSourceOptions();
 				excel.SourceOptions.SkipEmptyRows = false;
 				excel.SourceOptions.UseFirstRowAsHeader = true;
 				gc.DataSource = excel;

@@ -1,0 +1,173 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
+
+namespace Avatar
+{
+	/// <summary>
+	/// 基础数据（Id + Content）编辑界面：收款方式；FrmRemark 以 tb_Remark 共用
+	/// </summary>
+	public class FrmPaytype : XtraForm
+	{
+		private readonly string tableName;
+		private string id = "";
+
+		public FrmPaytype() : this("tb_Paytype", "收款方式")
+		{
+		}
+
+		protected FrmPaytype(string tableName, string caption)
+		{
+			this.tableName = tableName;
+			InitializeComponent();
+			Text = caption;
+		}
+
+		private void FrmPaytype_Load(object sender, EventArgs e)
+		{
+			CtrlHelper.SetLayoutControl(layoutControl1);
+			BaseData.TableName = tableName;
+			ReceiptHelper.InitBaseColumn(dgv);
+			ReceiptHelper.BindBase(dgv);
+			ReceiptHelper.InitTranslate(this);
+		}
+
+		//BaseData 为静态，多个基础数据窗口同时打开时，每次操作前指定本窗口的表
+		private bool GetContent()
+		{
+			BaseData.TableName = tableName;
+			BaseData.Id = id;
+			return ReceiptHelper.GetBaseContent(txtContent);
+		}
+
+		private void CleanContent()
+		{
+			ReceiptHelper.CleanBaseContent(txtContent);
+			id = "";
+			btnModify.Enabled = false;
+			btnDelete.Enabled = false;
+			lblMsg.Text = "";
+		}
+
+		private void Changed(string msg)
+		{
+			ReceiptHelper.BindBase(dgv);
+			CleanContent();
+			lblMsg.Text = msg;
+			ReceiptHelper.RefreshBase();
+		}
+
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (!GetContent()) return;
+			if (DBHelper.Insert(ReceiptHelper.AddBase())) Changed("增加成功");
+			else lblMsg.Text = "已存在: " + BaseData.Content;
+		}
+
+		private void btnModify_Click(object sender, EventArgs e)
+		{
+			if (!GetContent()) return;
+			if (ReceiptHelper.EditBase()) Changed("修改成功");
+		}
+
+		private void btnDelete_Click(object sender, EventArgs e)
+		{
+			if (dgv.SelectedRows.Count == 0 || !MB.Ask($"即将删除 {dgv.SelectedRows.Count} 条数据，是否继续删除？")) return;
+			BaseData.TableName = tableName;
+			BaseData.Id = DgvHelper.GetIds(dgv);
+			if (ReceiptHelper.DeleteBase()) Changed("删除成功");
+		}
+
+		private void btnClean_Click(object sender, EventArgs e)
+		{
+			CleanContent();
+		}
+
+		private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (dgv.CurrentRow == null) return;
+			id = DgvHelper.GetString(dgv, "Id");
+			txtContent.Text = DgvHelper.GetString(dgv, "Content");
+			btnModify.Enabled = true;
+			btnDelete.Enabled = true;
+		}
+
+		#region Designer
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		{
+			layoutControl1.Controls.Add(control);
+			LayoutControlItem item = new LayoutControlItem();
+			item.Control = control;
+			item.Location = new Point(x, y);
+			item.Size = new Size(width, height);
+			item.Text = text;
+			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
+			layoutControlGroup1.Items.Add(item);
+			return item;
+		}
+
+		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
+		{
+			SimpleButton btn = new SimpleButton();
+			btn.Name = name;
+			btn.Text = text;
+			btn.Enabled = enabled;
+			btn.Click += click;
+			return btn;
+		}
+
+		private TextEdit NewTextEdit(string name)
+		{
+			TextEdit txt = new TextEdit();
+			txt.Name = name;
+			return txt;
+		}
+
+		private void InitializeComponent()
+		{
+			this.layoutControl1 = new LayoutControl();
+			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.lblMsg = new LabelControl();
+			this.SuspendLayout();
+			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Name = "layoutControl1";
+			this.layoutControl1.Root = this.layoutControlGroup1;
+			this.layoutControlGroup1.Name = "Root";
+			this.layoutControlGroup1.GroupBordersVisible = false;
+			this.layoutControlGroup1.TextVisible = false;
+			this.layoutControlGroup1.Size = new Size(800, 560);
+			this.lblMsg.Name = "lblMsg";
+			this.lblMsg.Appearance.ForeColor = Color.Red;
+			this.txtContent = NewTextEdit("txtContent");
+			this.dgv = new DataGridView();
+			this.dgv.Name = "dgv";
+			this.dgv.CellClick += new DataGridViewCellEventHandler(this.dgv_CellClick);
+			AddItem(this.txtContent, "内容", 0, 0, 800);
+			AddItem(this.lblMsg, "提示", 0, 36, 800, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 61, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 61, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 61, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 61, 110, 40);
+			AddItem(this.dgv, "数据", 0, 101, 800, 459);
+			this.ClientSize = new Size(800, 560);
+			this.Controls.Add(this.layoutControl1);
+			this.Name = "FrmPaytype";
+			this.Text = "收款方式";
+			this.Load += new EventHandler(this.FrmPaytype_Load);
+			this.ResumeLayout(false);
+		}
+
+		private LayoutControl layoutControl1;
+		private LayoutControlGroup layoutControlGroup1;
+		private TextEdit txtContent;
+		private LabelControl lblMsg;
+		private SimpleButton btnDelete;
+		private SimpleButton btnClean;
+		private SimpleButton btnModify;
+		private SimpleButton btnAdd;
+		private DataGridView dgv;
+		#endregion
+	}
+}

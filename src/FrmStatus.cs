@@ -1,0 +1,242 @@
+using System;
+using System.Data.SQLite;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
+
+namespace Avatar
+{
+	public class FrmStatus : XtraForm
+	{
+		private string id = "";
+
+		public FrmStatus()
+		{
+			InitializeComponent();
+		}
+
+		private void FrmStatus_Load(object sender, EventArgs e)
+		{
+			CtrlHelper.SetLayoutControl(layoutControl1);
+			DgvHelper.Setting(dgv);
+			dgv.AutoGenerateColumns = false;
+			DgvHelper.AddColumn(dgv, "Id", "Id", 0, false);
+			DgvHelper.AddColumn(dgv, "Sort", "排序", 80);
+			DgvHelper.AddColumn(dgv, "Content", "单据状态", 300);
+			DgvHelper.AddColumn(dgv, "ForeColor", "字体颜色", 300);
+			Bind();
+			ReceiptHelper.InitTranslate(this);
+		}
+
+		private void Bind()
+		{
+			DgvHelper.Bind(dgv, new StringBuilder(" select * from tb_Status order by Sort "));
+		}
+
+		private bool GetContent(string exceptId)
+		{
+			string content = txtContent.Text.Trim();
+			if (content.Length == 0)
+			{
+				lblMsg.Text = "请输入单据状态";
+				txtContent.Focus();
+				return false;
+			}
+			try
+			{
+				ColorTranslator.FromHtml(txtForeColor.Text.Trim());
+			}
+			catch
+			{
+				lblMsg.Text = "字体颜色格式不正确，例如 #FF0000 或 Red";
+				return false;
+			}
+			if (DBHelper.Exists(" select count(*) from tb_Status where Content = @Content and Id <> @Id ",
+				new SQLiteParameter("@Content", content), new SQLiteParameter("@Id", exceptId)))
+			{
+				lblMsg.Text = "单据状态已存在: " + content;
+				return false;
+			}
+			return true;
+		}
+
+		private int Save(string sql, string rowId, int sort = 0)
+		{
+			return DBHelper.ExecuteSql(sql, new SQLiteParameter("@Id", rowId), new SQLiteParameter("@Content", txtContent.Text.Trim()),
+				new SQLiteParameter("@ForeColor", txtForeColor.Text.Trim()), new SQLiteParameter("@Sort", sort));
+		}
+
+		/// <summary>
+		/// 刷新开单界面的单据状态及查询界面的状态筛选和右键菜单
+		/// </summary>
+		private void Changed(string msg)
+		{
+			Bind();
+			CleanContent();
+			lblMsg.Text = msg;
+			ReceiptHelper.InitStatus(FrmEdit.Instance.cbbStatus, null);
+			ReceiptHelper.InitStatus(FrmList.Instance.cbbQuickStatus, FrmList.Instance.pmList);
+		}
+
+		private void CleanContent()
+		{
+			id = "";
+			txtContent.Text = "";
+			txtForeColor.Text = "";
+			btnModify.Enabled = false;
+			btnDelete.Enabled = false;
+			lblMsg.Text = "";
+		}
+
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (!GetContent("")) return;
+			if (Save(" insert into tb_Status (Id, Content, ForeColor, Sort) values (@Id, @Content, @ForeColor, @Sort) ", GuidHelper.NewGuid(false), DBHelper.GetMaxID("Sort", "tb_Status")) > 0)
+				Changed("增加成功");
+		}
+
+		private void btnModify_Click(object sender, EventArgs e)
+		{
+			if (!GetContent(id)) return;
+			if (Save(" update tb_Status set Content = @Content, ForeColor = @ForeColor where Id = @Id ", id) > 0)
+				Changed("修改成功");
+		}
+
+		private void btnDelete_Click(object sender, EventArgs e)
+		{
+			SQLiteParameter[] ids = dgv.SelectedRows.Cast<DataGridViewRow>().Select((r, i) => new SQLiteParameter("@Id" + i, r.Cells["Id"].Value)).ToArray();
+			if (ids.Length == 0 || !MB.Ask($"即将删除 {ids.Length} 个单据状态，是否继续删除？")) return;
+			if (DBHelper.ExecuteSql(" delete from tb_Status where Id in (" + string.Join(",", ids.Select(p => p.ParameterName)) + ")", ids) > 0)
+				Changed("删除成功");
+		}
+
+		private void btnClean_Click(object sender, EventArgs e)
+		{
+			CleanContent();
+		}
+
+		private void btnColor_Click(object sender, EventArgs e)
+		{
+			using (ColorDialog dlg = new ColorDialog())
+			{
+				if (dlg.ShowDialog() == DialogResult.OK) txtForeColor.Text = ColorTranslator.ToHtml(dlg.Color);
+			}
+		}
+
+		private void btnMove_Click(object sender, EventArgs e)
+		{
+			if (dgv.CurrentRow == null) return;
+			string curId = DgvHelper.GetString(dgv, "Id");
+			if (sender == btnMoveUp) DBHelper.MoveUp("tb_Status", "Sort", "'" + curId + "'", DgvHelper.GetString(dgv, "Sort"));
+			else DBHelper.MoveDown("tb_Status", "Sort", "'" + curId + "'", DgvHelper.GetString(dgv, "Sort"));
+			Changed("");
+			DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells["Id"].Value) == curId);
+			if (row != null) dgv.CurrentCell = row.Cells["Content"];
+		}
+
+		private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (dgv.CurrentRow == null) return;
+			id = DgvHelper.GetString(dgv, "Id");
+			txtContent.Text = DgvHelper.GetString(dgv, "Content");
+			txtForeColor.Text = DgvHelper.GetString(dgv, "ForeColor");
+			btnModify.Enabled = true;
+			btnDelete.Enabled = true;
+		}
+
+		private void dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			string foreColor = Convert.ToString(dgv.Rows[e.RowIndex].Cells["ForeColor"].Value);
+			if (foreColor != "") e.CellStyle.ForeColor = ColorTranslator.FromHtml(foreColor);
+		}
+
+		#region Designer
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		{
+			layoutControl1.Controls.Add(control);
+			LayoutControlItem item = new LayoutControlItem();
+			item.Control = control;
+			item.Location = new Point(x, y);
+			item.Size = new Size(width, height);
+			item.Text = text;
+			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
+			layoutControlGroup1.Items.Add(item);
+			return item;
+		}
+
+		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
+		{
+			SimpleButton btn = new SimpleButton();
+			btn.Name = name;
+			btn.Text = text;
+			btn.Enabled = enabled;
+			btn.Click += click;
+			return btn;
+		}
+
+		private TextEdit NewTextEdit(string name)
+		{
+			TextEdit txt = new TextEdit();
+			txt.Name = name;
+			return txt;
+		}
+
+		private void InitializeComponent()
+		{
+			this.layoutControl1 = new LayoutControl();
+			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.lblMsg = new LabelControl();
+			this.SuspendLayout();
+			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Name = "layoutControl1";
+			this.layoutControl1.Root = this.layoutControlGroup1;
+			this.layoutControlGroup1.Name = "Root";
+			this.layoutControlGroup1.GroupBordersVisible = false;
+			this.layoutControlGroup1.TextVisible = false;
+			this.layoutControlGroup1.Size = new Size(900, 560);
+			this.lblMsg.Name = "lblMsg";
+			this.lblMsg.Appearance.ForeColor = Color.Red;
+			this.txtContent = NewTextEdit("txtContent");
+			this.txtForeColor = NewTextEdit("txtForeColor");
+			this.dgv = new DataGridView();
+			this.dgv.Name = "dgv";
+			this.dgv.CellClick += new DataGridViewCellEventHandler(this.dgv_CellClick);
+			this.dgv.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
+			AddItem(this.txtContent, "单据状态", 0, 0, 350);
+			AddItem(this.txtForeColor, "字体颜色", 350, 0, 350);
+			AddItem(this.btnColor = NewButton("btnColor", "选择颜色", btnColor_Click), "选择颜色", 700, 0, 110);
+			AddItem(this.lblMsg, "提示", 0, 36, 900, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 61, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 61, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 61, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 61, 110, 40);
+			AddItem(this.btnMoveUp = NewButton("btnMoveUp", "上移", btnMove_Click), "上移", 440, 61, 110, 40);
+			AddItem(this.btnMoveDown = NewButton("btnMoveDown", "下移", btnMove_Click), "下移", 550, 61, 110, 40);
+			AddItem(this.dgv, "单据状态", 0, 101, 900, 459);
+			this.ClientSize = new Size(900, 560);
+			this.Controls.Add(this.layoutControl1);
+			this.Name = "FrmStatus";
+			this.Text = "单据状态";
+			this.Load += new EventHandler(this.FrmStatus_Load);
+			this.ResumeLayout(false);
+		}
+
+		private LayoutControl layoutControl1;
+		private LayoutControlGroup layoutControlGroup1;
+		private TextEdit txtContent;
+		private TextEdit txtForeColor;
+		private SimpleButton btnColor;
+		private LabelControl lblMsg;
+		private SimpleButton btnDelete;
+		private SimpleButton btnClean;
+		private SimpleButton btnModify;
+		private SimpleButton btnAdd;
+		private SimpleButton btnMoveUp;
+		private SimpleButton btnMoveDown;
+		private DataGridView dgv;
+		#endregion
+	}
+}
