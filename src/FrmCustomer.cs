@@ -22,7 +22,7 @@ namespace Avatar
 		{
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			DgvHelper.InitColumn(dgvCustomer, true, true);
-			DgvHelper.AddColumn(dgvCustomer, "Id", "Id", 0, false);
+			DgvHelper.AddColumn(dgvCustomer, "Id", "Id", 100, false);
 			//从批量开单打开时，可将选中的客户加入批量开单
 			btnSelect.Visible = FrmBatchCreate.Instance != null && !FrmBatchCreate.Instance.IsDisposed;
 			Bind();
@@ -141,16 +141,17 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
 		{
+			int captionWidth = text == null ? 0 : 64;
+			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
-			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
-			layoutControlGroup1.Items.Add(item);
+			item.Text = text ?? control.Text;
+			item.TextVisible = text != null;
+			item.TextSize = new Size(captionWidth, 17);
+			(group ?? layoutControlGroup1).Items.Add(item);
 			return item;
 		}
 
@@ -175,35 +176,40 @@ namespace Avatar
 		{
 			this.layoutControl1 = new LayoutControl();
 			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.layoutControlGroup2 = new LayoutControlGroup();
 			this.lblMsg = new LabelControl();
 			this.SuspendLayout();
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(1000, 560);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(1000, 560);
+			this.layoutControlGroup2.Name = "layoutControlGroup2";
+			this.layoutControlGroup2.Text = "客户信息";
+			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
 			this.txtCustomerNo = NewTextEdit("txtCustomerNo");
 			this.txtCustomerName = NewTextEdit("txtCustomerName");
 			this.txtCustomerPhone = NewTextEdit("txtCustomerPhone");
 			this.txtCustomerAddress = NewTextEdit("txtCustomerAddress");
+			AddItem(this.txtCustomerNo, "客户编号", 0, 34, 333, 36, this.layoutControlGroup2);
+			AddItem(this.txtCustomerName, "客户名称", 333, 34, 333, 36, this.layoutControlGroup2);
+			AddItem(this.txtCustomerPhone, "客户电话", 666, 34, 333, 36, this.layoutControlGroup2);
+			AddItem(this.txtCustomerAddress, "客户地址", 0, 70, 1000, 36, this.layoutControlGroup2);
+			AddItem(this.lblMsg, "提示", 0, 116, 1000, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 141, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 141, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 141, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 141, 110, 40);
+			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 141, 150, 40);
 			this.dgvCustomer = new DataGridView();
 			this.dgvCustomer.Name = "dgvCustomer";
+			this.dgvCustomer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgvCustomer.CellClick += new DataGridViewCellEventHandler(this.dgvCustomer_CellClick);
-			AddItem(this.txtCustomerNo, "客户编号", 0, 0, 330);
-			AddItem(this.txtCustomerName, "客户名称", 330, 0, 330);
-			AddItem(this.txtCustomerPhone, "客户电话", 660, 0, 340);
-			AddItem(this.txtCustomerAddress, "客户地址", 0, 36, 1000);
-			AddItem(this.lblMsg, "提示", 0, 72, 1000, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 97, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 97, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 97, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 97, 110, 40);
-			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), "加入批量开单", 440, 97, 150, 40);
-			AddItem(this.dgvCustomer, "客户信息", 0, 137, 1000, 423);
+			AddItem(this.dgvCustomer, null, 0, 186, 1000, 374);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmCustomer";
@@ -214,15 +220,16 @@ namespace Avatar
 
 		private LayoutControl layoutControl1;
 		private LayoutControlGroup layoutControlGroup1;
+		private LayoutControlGroup layoutControlGroup2;
 		private TextEdit txtCustomerNo;
 		private TextEdit txtCustomerName;
 		private TextEdit txtCustomerPhone;
 		private TextEdit txtCustomerAddress;
 		private LabelControl lblMsg;
+		private SimpleButton btnAdd;
+		private SimpleButton btnModify;
 		private SimpleButton btnDelete;
 		private SimpleButton btnClean;
-		private SimpleButton btnModify;
-		private SimpleButton btnAdd;
 		private SimpleButton btnSelect;
 		private DataGridView dgvCustomer;
 		#endregion

@@ -63,16 +63,17 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
 		{
+			int captionWidth = text == null ? 0 : 64;
+			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
-			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
-			layoutControlGroup1.Items.Add(item);
+			item.Text = text ?? control.Text;
+			item.TextVisible = text != null;
+			item.TextSize = new Size(captionWidth, 17);
+			(group ?? layoutControlGroup1).Items.Add(item);
 			return item;
 		}
 
@@ -93,25 +94,26 @@ namespace Avatar
 			this.lblMsg = new LabelControl();
 			this.SuspendLayout();
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(1000, 560);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(1000, 560);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
+			AddItem(this.btnOpen = NewButton("btnOpen", "选择Excel文件", btnOpen_Click), null, 0, 0, 150, 40);
+			AddItem(this.btnImport = NewButton("btnImport", "开始导入", btnImport_Click), null, 150, 0, 150, 40);
+			AddItem(this.lblMsg, "提示", 0, 40, 1000, 25);
 			this.gc = new GridControl();
 			this.gv = new GridView();
 			this.gc.Name = "gc";
 			this.gc.MainView = this.gv;
 			this.gc.ViewCollection.AddRange(new BaseView[] { this.gv });
+			this.gc.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.gv.Name = "gv";
 			this.gv.GridControl = this.gc;
-			AddItem(this.btnOpen = NewButton("btnOpen", "选择Excel文件", btnOpen_Click), "选择Excel文件", 0, 0, 150, 40);
-			AddItem(this.btnImport = NewButton("btnImport", "开始导入", btnImport_Click), "开始导入", 150, 0, 150, 40);
-			AddItem(this.lblMsg, "提示", 0, 40, 1000, 25);
-			AddItem(this.gc, "数据", 0, 65, 1000, 495);
+			AddItem(this.gc, null, 0, 65, 1000, 495);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmCustomerImport";
@@ -122,11 +124,11 @@ namespace Avatar
 
 		private LayoutControl layoutControl1;
 		private LayoutControlGroup layoutControlGroup1;
-		private GridControl gc;
-		private GridView gv;
 		private LabelControl lblMsg;
 		private SimpleButton btnOpen;
 		private SimpleButton btnImport;
+		private GridControl gc;
+		private GridView gv;
 		#endregion
 	}
 }

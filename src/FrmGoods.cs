@@ -22,7 +22,7 @@ namespace Avatar
 		{
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			DgvHelper.InitColumn(dgvGoods, true, true);
-			DgvHelper.AddColumn(dgvGoods, "Id", "Id", 0, false);
+			DgvHelper.AddColumn(dgvGoods, "Id", "Id", 100, false);
 			//从批量开单打开时，可将选中的商品加入批量开单
 			btnSelect.Visible = FrmBatchCreate.Instance != null && !FrmBatchCreate.Instance.IsDisposed;
 			Bind();
@@ -177,16 +177,17 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
 		{
+			int captionWidth = text == null ? 0 : 64;
+			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
-			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
-			layoutControlGroup1.Items.Add(item);
+			item.Text = text ?? control.Text;
+			item.TextVisible = text != null;
+			item.TextSize = new Size(captionWidth, 17);
+			(group ?? layoutControlGroup1).Items.Add(item);
 			return item;
 		}
 
@@ -211,15 +212,19 @@ namespace Avatar
 		{
 			this.layoutControl1 = new LayoutControl();
 			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.layoutControlGroup2 = new LayoutControlGroup();
 			this.lblMsg = new LabelControl();
 			this.SuspendLayout();
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(1000, 560);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(1000, 560);
+			this.layoutControlGroup2.Name = "layoutControlGroup2";
+			this.layoutControlGroup2.Text = "商品信息";
+			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
 			this.txtGoodsNo = NewTextEdit("txtGoodsNo");
@@ -236,26 +241,27 @@ namespace Avatar
 				txt.KeyPress += new KeyPressEventHandler(CtrlHelper.TextEdit_KeyPress);
 			this.txtGoodsPrice.EditValueChanged += new EventHandler(this.txtPrice_EditValueChanged);
 			this.txtDiscount.EditValueChanged += new EventHandler(this.txtPrice_EditValueChanged);
+			AddItem(this.txtGoodsNo, "商品编号", 0, 34, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtGoodsName, "商品名称", 250, 34, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtGoodsSpec, "规格", 500, 34, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtGoodsVer, "型号", 750, 34, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtGoodsUnit, "单位", 0, 70, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtGoodsPrice, "单价", 250, 70, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtDiscount, "折扣", 500, 70, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtDiscountPrice, "折扣价", 750, 70, 250, 36, this.layoutControlGroup2);
+			AddItem(this.txtEnterprise, "生产企业", 0, 106, 500, 36, this.layoutControlGroup2);
+			AddItem(this.txtDetailRemark, "备注", 500, 106, 500, 36, this.layoutControlGroup2);
+			AddItem(this.lblMsg, "提示", 0, 152, 1000, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 177, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 177, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 177, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 177, 110, 40);
+			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 177, 150, 40);
 			this.dgvGoods = new DataGridView();
 			this.dgvGoods.Name = "dgvGoods";
+			this.dgvGoods.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgvGoods.CellClick += new DataGridViewCellEventHandler(this.dgvGoods_CellClick);
-			AddItem(this.txtGoodsNo, "商品编号", 0, 0, 250);
-			AddItem(this.txtGoodsName, "商品名称", 250, 0, 250);
-			AddItem(this.txtGoodsSpec, "规格", 500, 0, 250);
-			AddItem(this.txtGoodsVer, "型号", 750, 0, 250);
-			AddItem(this.txtGoodsUnit, "单位", 0, 36, 250);
-			AddItem(this.txtGoodsPrice, "单价", 250, 36, 250);
-			AddItem(this.txtDiscount, "折扣", 500, 36, 250);
-			AddItem(this.txtDiscountPrice, "折扣价", 750, 36, 250);
-			AddItem(this.txtEnterprise, "生产企业", 0, 72, 500);
-			AddItem(this.txtDetailRemark, "备注", 500, 72, 500);
-			AddItem(this.lblMsg, "提示", 0, 108, 1000, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 133, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 133, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 133, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 133, 110, 40);
-			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), "加入批量开单", 440, 133, 150, 40);
-			AddItem(this.dgvGoods, "商品信息", 0, 173, 1000, 387);
+			AddItem(this.dgvGoods, null, 0, 222, 1000, 338);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmGoods";
@@ -266,6 +272,7 @@ namespace Avatar
 
 		private LayoutControl layoutControl1;
 		private LayoutControlGroup layoutControlGroup1;
+		private LayoutControlGroup layoutControlGroup2;
 		private TextEdit txtGoodsNo;
 		private TextEdit txtGoodsName;
 		private TextEdit txtGoodsSpec;
@@ -277,10 +284,10 @@ namespace Avatar
 		private TextEdit txtEnterprise;
 		private TextEdit txtDetailRemark;
 		private LabelControl lblMsg;
+		private SimpleButton btnAdd;
+		private SimpleButton btnModify;
 		private SimpleButton btnDelete;
 		private SimpleButton btnClean;
-		private SimpleButton btnModify;
-		private SimpleButton btnAdd;
 		private SimpleButton btnSelect;
 		private DataGridView dgvGoods;
 		#endregion

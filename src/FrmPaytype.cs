@@ -23,6 +23,7 @@ namespace Avatar
 			this.tableName = tableName;
 			InitializeComponent();
 			Text = caption;
+			layoutControlGroup2.Text = caption;
 		}
 
 		private void FrmPaytype_Load(object sender, EventArgs e)
@@ -95,16 +96,17 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
 		{
+			int captionWidth = text == null ? 0 : 64;
+			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
-			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
-			layoutControlGroup1.Items.Add(item);
+			item.Text = text ?? control.Text;
+			item.TextVisible = text != null;
+			item.TextSize = new Size(captionWidth, 17);
+			(group ?? layoutControlGroup1).Items.Add(item);
 			return item;
 		}
 
@@ -129,28 +131,33 @@ namespace Avatar
 		{
 			this.layoutControl1 = new LayoutControl();
 			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.layoutControlGroup2 = new LayoutControlGroup();
 			this.lblMsg = new LabelControl();
 			this.SuspendLayout();
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(800, 560);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(800, 560);
+			this.layoutControlGroup2.Name = "layoutControlGroup2";
+			this.layoutControlGroup2.Text = "收款方式";
+			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
 			this.txtContent = NewTextEdit("txtContent");
+			AddItem(this.txtContent, "内容", 0, 34, 800, 36, this.layoutControlGroup2);
+			AddItem(this.lblMsg, "提示", 0, 80, 800, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 105, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 105, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 105, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 105, 110, 40);
 			this.dgv = new DataGridView();
 			this.dgv.Name = "dgv";
+			this.dgv.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgv.CellClick += new DataGridViewCellEventHandler(this.dgv_CellClick);
-			AddItem(this.txtContent, "内容", 0, 0, 800);
-			AddItem(this.lblMsg, "提示", 0, 36, 800, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 61, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 61, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 61, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 61, 110, 40);
-			AddItem(this.dgv, "数据", 0, 101, 800, 459);
+			AddItem(this.dgv, null, 0, 150, 800, 410);
 			this.ClientSize = new Size(800, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmPaytype";
@@ -161,12 +168,13 @@ namespace Avatar
 
 		private LayoutControl layoutControl1;
 		private LayoutControlGroup layoutControlGroup1;
+		private LayoutControlGroup layoutControlGroup2;
 		private TextEdit txtContent;
 		private LabelControl lblMsg;
+		private SimpleButton btnAdd;
+		private SimpleButton btnModify;
 		private SimpleButton btnDelete;
 		private SimpleButton btnClean;
-		private SimpleButton btnModify;
-		private SimpleButton btnAdd;
 		private DataGridView dgv;
 		#endregion
 	}

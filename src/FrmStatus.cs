@@ -23,7 +23,7 @@ namespace Avatar
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			DgvHelper.Setting(dgv);
 			dgv.AutoGenerateColumns = false;
-			DgvHelper.AddColumn(dgv, "Id", "Id", 0, false);
+			DgvHelper.AddColumn(dgv, "Id", "Id", 100, false);
 			DgvHelper.AddColumn(dgv, "Sort", "排序", 80);
 			DgvHelper.AddColumn(dgv, "Content", "单据状态", 300);
 			DgvHelper.AddColumn(dgv, "ForeColor", "字体颜色", 300);
@@ -154,16 +154,17 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36)
+		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
 		{
+			int captionWidth = text == null ? 0 : 64;
+			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
-			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is DataGridView || control is GridControl);
-			layoutControlGroup1.Items.Add(item);
+			item.Text = text ?? control.Text;
+			item.TextVisible = text != null;
+			item.TextSize = new Size(captionWidth, 17);
+			(group ?? layoutControlGroup1).Items.Add(item);
 			return item;
 		}
 
@@ -188,34 +189,39 @@ namespace Avatar
 		{
 			this.layoutControl1 = new LayoutControl();
 			this.layoutControlGroup1 = new LayoutControlGroup();
+			this.layoutControlGroup2 = new LayoutControlGroup();
 			this.lblMsg = new LabelControl();
 			this.SuspendLayout();
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(900, 560);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(900, 560);
+			this.layoutControlGroup2.Name = "layoutControlGroup2";
+			this.layoutControlGroup2.Text = "单据状态";
+			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
 			this.txtContent = NewTextEdit("txtContent");
 			this.txtForeColor = NewTextEdit("txtForeColor");
+			AddItem(this.txtContent, "单据状态", 0, 34, 350, 36, this.layoutControlGroup2);
+			AddItem(this.txtForeColor, "字体颜色", 350, 34, 350, 36, this.layoutControlGroup2);
+			AddItem(this.btnColor = NewButton("btnColor", "选择颜色", btnColor_Click), null, 700, 34, 110, 36, this.layoutControlGroup2);
+			AddItem(this.lblMsg, "提示", 0, 80, 900, 25);
+			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 105, 110, 40);
+			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 105, 110, 40);
+			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 105, 110, 40);
+			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 105, 110, 40);
+			AddItem(this.btnMoveUp = NewButton("btnMoveUp", "上移", btnMove_Click), null, 440, 105, 110, 40);
+			AddItem(this.btnMoveDown = NewButton("btnMoveDown", "下移", btnMove_Click), null, 550, 105, 110, 40);
 			this.dgv = new DataGridView();
 			this.dgv.Name = "dgv";
+			this.dgv.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgv.CellClick += new DataGridViewCellEventHandler(this.dgv_CellClick);
 			this.dgv.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
-			AddItem(this.txtContent, "单据状态", 0, 0, 350);
-			AddItem(this.txtForeColor, "字体颜色", 350, 0, 350);
-			AddItem(this.btnColor = NewButton("btnColor", "选择颜色", btnColor_Click), "选择颜色", 700, 0, 110);
-			AddItem(this.lblMsg, "提示", 0, 36, 900, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), "增加", 0, 61, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), "修改", 110, 61, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), "删除", 220, 61, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), "清空", 330, 61, 110, 40);
-			AddItem(this.btnMoveUp = NewButton("btnMoveUp", "上移", btnMove_Click), "上移", 440, 61, 110, 40);
-			AddItem(this.btnMoveDown = NewButton("btnMoveDown", "下移", btnMove_Click), "下移", 550, 61, 110, 40);
-			AddItem(this.dgv, "单据状态", 0, 101, 900, 459);
+			AddItem(this.dgv, null, 0, 150, 900, 410);
 			this.ClientSize = new Size(900, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmStatus";
@@ -226,14 +232,15 @@ namespace Avatar
 
 		private LayoutControl layoutControl1;
 		private LayoutControlGroup layoutControlGroup1;
+		private LayoutControlGroup layoutControlGroup2;
 		private TextEdit txtContent;
 		private TextEdit txtForeColor;
-		private SimpleButton btnColor;
 		private LabelControl lblMsg;
+		private SimpleButton btnAdd;
+		private SimpleButton btnModify;
 		private SimpleButton btnDelete;
 		private SimpleButton btnClean;
-		private SimpleButton btnModify;
-		private SimpleButton btnAdd;
+		private SimpleButton btnColor;
 		private SimpleButton btnMoveUp;
 		private SimpleButton btnMoveDown;
 		private DataGridView dgv;
