@@ -202,9 +202,11 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (!(g.Tag is GridColumn c)) continue;
                 var r = Grid.GetColumnDisplayRectangle(g.Index, false);
+                string text = c.SummaryText();
+                int w = Math.Max(r.Width, TextRenderer.MeasureText(text, Grid.Font).Width + 4);
                 if (r.Width > 0)
-                    TextRenderer.DrawText(e.Graphics, c.SummaryText(), Grid.Font, new Rectangle(r.X, 0, r.Width - 2, footer.ClientSize.Height), Grid.ForeColor,
-                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(e.Graphics, text, Grid.Font, new Rectangle(r.Right - w, 0, w - 2, footer.ClientSize.Height), Grid.ForeColor,
+                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
             }
         }
 
