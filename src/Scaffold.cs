@@ -6,39 +6,9 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Avatar
 {
-    public class FrmList : Form { public static FrmList Instance; public GridView gvList; public void BindReceiptMain() { } }
+    public class FrmList : Form { public static FrmList Instance; public GridView gvList; public void BindReceiptMain() { } public DevExpress.XtraEditors.ComboBoxEdit cbbQuickStatus; public DevExpress.XtraBars.PopupMenu pmList; }
 
     public class FrmDeleted : Form { }
 
     public class FrmStat : Form { }
-
-    public class FrmCustomer : Form { }
-
-    public class FrmGoods : Form { }
-
-    public class FrmPaytype : Form { }
-
-    public class FrmRemark : Form { }
-
-    public class FrmStatus : Form { }
-
-    public class FrmCustomerImport : Form { }
-
-    public class FrmGoodsImport : Form { }
-
-    public class FrmEditPassword : Form { }
-
-    public class FrmSetting : Form { }
-
-    public class FrmTranslate : Form { }
-
-    public class FrmCompany : Form { }
-
-    public class FrmReceiptNo : Form { }
-
-    public class FrmTemplate : Form { }
-
-    public class FrmHardware : Form { }
-
-    public class FrmSqliteTool : Form { }
 }

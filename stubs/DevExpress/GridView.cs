@@ -27,7 +27,6 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         bool editable = true;
         public bool Editable { get => editable; set => Set(ref editable, value); }
-        public bool ReadOnly { get => !editable; set => Set(ref editable, !value); }
     }
 
     public class ColumnViewOptionsFind : ViewBaseOptions
@@ -74,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly TextBox findBox = new TextBox { Dock = DockStyle.Fill };
         internal DataView Data;
         internal string DetailFilter;
-        string activeFilter;
         bool building;
 
         public ColumnView()
@@ -116,7 +114,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public ColumnViewOptionsBehavior OptionsBehavior { get; }
         public ColumnViewOptionsFind OptionsFind { get; }
-        public string ActiveFilterString { get => activeFilter ?? ""; set { activeFilter = value; ApplyFilter(); } }
         internal override Control Host => host;
         internal virtual string ExtraFilter => null;
 
@@ -176,7 +173,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Data == null) return;
             string findFilter = OptionsFind.AlwaysVisible ? Like(Columns.Where(c => c.Visible && Data.Table.Columns.Contains(c.FieldName)), findBox.Text) : null;
-            Data.RowFilter = string.Join(" AND ", new[] { activeFilter, ExtraFilter, findFilter, DetailFilter }.Where(s => !string.IsNullOrEmpty(s)).Select(s => "(" + s + ")"));
+            Data.RowFilter = string.Join(" AND ", new[] { ExtraFilter, findFilter, DetailFilter }.Where(s => !string.IsNullOrEmpty(s)).Select(s => "(" + s + ")"));
             UpdateSummaries();
         }
 
@@ -205,9 +202,11 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (!(g.Tag is GridColumn c)) continue;
                 var r = Grid.GetColumnDisplayRectangle(g.Index, false);
+                string text = c.SummaryText();
+                int w = Math.Max(r.Width, TextRenderer.MeasureText(text, Grid.Font).Width + 4);
                 if (r.Width > 0)
-                    TextRenderer.DrawText(e.Graphics, c.SummaryText(), Grid.Font, new Rectangle(r.X, 0, r.Width - 2, footer.ClientSize.Height), Grid.ForeColor,
-                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(e.Graphics, text, Grid.Font, new Rectangle(r.Right - w, 0, w - 2, footer.ClientSize.Height), Grid.ForeColor,
+                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
             }
         }
 

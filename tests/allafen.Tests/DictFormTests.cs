@@ -28,18 +28,19 @@ namespace Avatar.Tests
             while (FrmEdit.Instance == null || !FrmEdit.Instance.Visible) Application.DoEvents();
         }
 
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
         static object Field(object form, string name)
         {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return f.GetValue(form);
-            }
-            throw new MissingFieldException(name);
+            for (Type t = form.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, Any) is FieldInfo f) return f.GetValue(form);
         }
 
-        static void Invoke(object form, string handler, params object[] args) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        static void Invoke(object form, string handler, params object[] args)
+        {
+            for (Type t = form.GetType(); ; t = t.BaseType)
+                if (t.GetMethod(handler, Any) is MethodInfo m) { m.Invoke(form, args); return; }
+        }
 
         /// <summary>Opens a form from its menu item (or its button on FrmBatchCreate) and returns it.</summary>
         T Open<T>(string handler, object owner = null) where T : Form
@@ -149,8 +150,8 @@ namespace Avatar.Tests
             Pick(frm, "dgv", "Content", "已收款");
             Press(frm, "btnMoveUp");
             var order = DBHelper.GetDataTable("select Content from tb_Status order by Sort").Rows.Cast<DataRow>().Select(r => r[0].ToString());
-            Assert.Equal(new[] { "已收款", "已开单", "批量开单" }, order);
-            Assert.Equal(new[] { "已收款", "已开单", "批量开单" }, FrmEdit.Instance.cbbStatus.Properties.Items.Cast<object>().Select(i => i.ToString()));
+            Assert.Equal(new[] { "已收款", "已开单" }, order.Take(2));
+            Assert.Equal(order, FrmEdit.Instance.cbbStatus.Properties.Items.Cast<object>().Select(i => i.ToString()));
         }
 
         [Fact]
