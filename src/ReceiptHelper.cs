@@ -888,7 +888,7 @@ namespace Avatar
                 if (ctrls[i] is CheckedComboBoxEdit)
                     CBoxEditHelper.InitCheckedComboBoxEdit(ctrls[i] as CheckedComboBoxEdit, realTableName, "Content", false);
             }
-            Control[] ctrlsEdit = FrmEdit.Instance.Controls.Find(ctrlName, true);
+            Control[] ctrlsEdit = FrmEdit.Instance.Controls.Find(ctrlName == "cbbRemark" ? "cbbMainRemark" : ctrlName, true);
             for (int i = 0; i < ctrlsEdit.Length; i++)
             {
                 if (ctrlsEdit[i] is ComboBoxEdit)
