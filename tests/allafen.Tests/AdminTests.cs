@@ -156,10 +156,12 @@ namespace Avatar.Tests
         [Fact]
         public void Template_AddedMadeDefaultDeleted()
         {
+            var batch = Open(new FrmBatchCreate());
             var f = Open(new FrmTemplate());
             Type(f, "txtTitle", "模板A");
             Click(f, "btnAdd");
             Assert.Equal("增加成功", Msg(f));
+            Assert.Contains("模板A", Get<PopupMenu>(batch, "pmTemplate").ItemLinks.Select(l => l.Caption));
             Click(f, "btnAdd");
             Assert.StartsWith("模板名称已存在", Msg(f));
             ClickRow(f, "Title", "模板A");
