@@ -315,12 +315,12 @@ namespace Avatar
 		private ComboBoxEdit cbbQuickSelect;
 		private DateEdit deBeginDate;
 		private DateEdit deEndDate;
-		private ComboBoxEdit cbbQuickStatus;
+		public ComboBoxEdit cbbQuickStatus;
 		private GridControl gcList;
 		public GridView gvList;
 		private GridView gvDetail;
 		private BarManager barManager1;
-		private PopupMenu pmList;
+		public PopupMenu pmList;
 		#endregion
 	}
 }
