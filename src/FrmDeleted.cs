@@ -25,7 +25,7 @@ namespace Avatar
 			string[] cols = { "ReceiptNo", "单据编号", "ReceiptDate", "开单日期", "Status", "单据状态", "CustomerName", "客户名称",
 				"Total", "合计金额", "ActualTotal", "合计实收", "Creator", "开单人", "CreateDate", "建档时间", "Deleter", "删除人", "DeleteTime", "删除时间" };
 			for (int i = 0; i < cols.Length; i += 2)
-				GcHelper.AddColumn(gvDeleted, cols[i], cols[i + 1]);
+				GcHelper.AddColumn(gvDeleted, cols[i], cols[i + 1], cols[i].EndsWith("Date") || cols[i].EndsWith("Time") ? "yyyy-MM-dd HH:mm:ss" : null, 6, true);
 			GcHelper.AddColumn(gvDeleted, "Id", "Id", false);
 			Bind();
 			ReceiptHelper.InitTranslate(this);

@@ -77,6 +77,9 @@ namespace Avatar
 
             //单元格
             dgvDetail.CellMouseUp += new DataGridViewCellMouseEventHandler(dgvDetail_CellMouseUp);
+            // Mono raises no CellMouseUp on a column header, only ColumnHeaderMouseClick (row -1).
+            if (Type.GetType("Mono.Runtime") != null)
+                dgvDetail.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(dgvDetail_CellMouseUp);
 
             //动态控件事件
             dgvDetail.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dgvDetail_EditingControlShowing);

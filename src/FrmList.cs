@@ -43,7 +43,8 @@ namespace Avatar
 				"Approve", "核准", "Accountant", "会计", "Cashier", "出纳", "Creator", "开单人", "CreateDate", "建档时间",
 				"PrintCount", "打印次数", "PrintLastTime", "最后打印时间" };
 			for (int i = 0; i < main.Length; i += 2)
-				GcHelper.AddColumn(gvList, main[i], main[i + 1], i == 0 ? 3 : (i >= 16 && i <= 22 ? 0 : 6));
+				GcHelper.AddColumn(gvList, main[i], main[i + 1], main[i].EndsWith("Date") || main[i].EndsWith("Time") ? "yyyy-MM-dd HH:mm:ss" : null,
+					i == 0 ? 3 : (i >= 16 && i <= 22 ? 0 : 6), true);
 			GcHelper.AddColumn(gvList, "Id", "Id", false);
 			string[] detail = { "GoodsNo", "商品编号", "GoodsName", "商品名称", "GoodsSpec", "规格", "GoodsVer", "型号", "GoodsUnit", "单位",
 				"Num", "数量", "GoodsPrice", "单价", "SubTotal", "合计金额", "Discount", "折扣", "DiscountPrice", "折扣价",
@@ -208,17 +209,19 @@ namespace Avatar
 		#endregion
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height)
+		/// <summary>
+		/// 控件放入布局：标题在控件左边（按钮和表格不显示标题）
+		/// </summary>
+		private void AddItem(Control control, string text, int x, int y, int width, int height = 26)
 		{
+			bool isCaption = !(control is SimpleButton || control is GridControl);
+			control.Bounds = new Rectangle(isCaption ? x + 64 : x, y, isCaption ? width - 64 : width, height);
 			layoutControl1.Controls.Add(control);
 			LayoutControlItem item = new LayoutControlItem();
 			item.Control = control;
-			item.Location = new Point(x, y);
-			item.Size = new Size(width, height);
 			item.Text = text;
-			item.TextVisible = !(control is SimpleButton || control is GridControl);
+			item.TextVisible = isCaption;
 			layoutControlGroup1.Items.Add(item);
-			return item;
 		}
 
 		private SimpleButton NewButton(string name, string text, EventHandler click)
@@ -255,40 +258,39 @@ namespace Avatar
 			this.SuspendLayout();
 
 			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(960, 540);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
 			this.layoutControlGroup1.Name = "Root";
 			this.layoutControlGroup1.GroupBordersVisible = false;
 			this.layoutControlGroup1.TextVisible = false;
-			this.layoutControlGroup1.Size = new Size(1180, 560);
 
 			this.cbbQuickSelect.Name = "cbbQuickSelect";
 			this.deBeginDate.Name = "deBeginDate";
 			this.deEndDate.Name = "deEndDate";
 			this.cbbQuickStatus.Name = "cbbQuickStatus";
 			this.cbbQuickStatus.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-			AddItem(this.cbbQuickSelect, "快速筛选", 0, 0, 200, 36);
-			AddItem(this.deBeginDate, "开始日期", 200, 0, 200, 36);
-			AddItem(this.deEndDate, "结束日期", 400, 0, 200, 36);
-			AddItem(this.cbbQuickStatus, "单据状态", 600, 0, 200, 36);
-			AddItem(NewButton("btnQuery", "查询", btnQuery_Click), "查询", 800, 0, 90, 36);
-			AddItem(NewButton("btnEdit", "修改单据", btnEdit_Click), "修改单据", 0, 36, 110, 36);
-			AddItem(NewButton("btnPreview", "预览", btnPreview_Click), "预览", 110, 36, 110, 36);
-			AddItem(NewButton("btnPrint", "打印", btnPrint_Click), "打印", 220, 36, 110, 36);
-			AddItem(NewButton("btnExpand", "展开明细", btnExpand_Click), "展开明细", 330, 36, 110, 36);
-			AddItem(NewButton("btnCollapse", "折叠明细", btnCollapse_Click), "折叠明细", 440, 36, 110, 36);
+			AddItem(this.cbbQuickSelect, "快速筛选", 10, 10, 190);
+			AddItem(this.deBeginDate, "开始日期", 210, 10, 200);
+			AddItem(this.deEndDate, "结束日期", 420, 10, 200);
+			AddItem(this.cbbQuickStatus, "单据状态", 630, 10, 190);
+			AddItem(NewButton("btnQuery", "查询", btnQuery_Click), "查询", 830, 8, 100, 30);
+			AddItem(NewButton("btnEdit", "修改单据", btnEdit_Click), "修改单据", 10, 46, 110, 30);
+			AddItem(NewButton("btnPreview", "预览", btnPreview_Click), "预览", 130, 46, 110, 30);
+			AddItem(NewButton("btnPrint", "打印", btnPrint_Click), "打印", 250, 46, 110, 30);
+			AddItem(NewButton("btnExpand", "展开明细", btnExpand_Click), "展开明细", 370, 46, 110, 30);
+			AddItem(NewButton("btnCollapse", "折叠明细", btnCollapse_Click), "折叠明细", 490, 46, 110, 30);
 
 			this.gcList.Name = "gcList";
 			this.gcList.MainView = this.gvList;
 			this.gcList.ViewCollection.AddRange(new BaseView[] { this.gvList, this.gvDetail });
 			this.gcList.LevelTree.Nodes.Add(new GridLevelNode { RelationName = "单据明细", LevelTemplate = this.gvDetail });
 			this.gvList.Name = "gvList";
-			this.gvList.GridControl = this.gcList;
 			this.gvList.DoubleClick += new EventHandler(this.btnEdit_Click);
 			this.gvList.MouseUp += new MouseEventHandler(this.gvList_MouseUp);
 			this.gvDetail.Name = "gvDetail";
-			this.gvDetail.GridControl = this.gcList;
-			AddItem(this.gcList, "开单记录", 0, 72, 1180, 488);
+			AddItem(this.gcList, "开单记录", 10, 86, 940, 444);
+			this.gcList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			this.barManager1.Form = this;
 			this.pmList.Manager = this.barManager1;
@@ -301,7 +303,7 @@ namespace Avatar
 				NewBarButton("barBtnDeleteLayout", "恢复默认显示格式", barBtnDeleteLayout_ItemClick),
 				header });
 
-			this.ClientSize = new Size(1180, 560);
+			this.ClientSize = new Size(960, 540);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "frmList";
 			this.Text = "开单记录";

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
 
 namespace Avatar
 {
@@ -26,6 +27,7 @@ namespace Avatar
 
 		private void FrmStat_Load(object sender, EventArgs e)
 		{
+			CtrlHelper.SetLayoutControl(layoutControl1);
 			CtrlHelper.InitDateEditStyle(deBeginDate);
 			CtrlHelper.InitDateEditStyle(deEndDate);
 			ReceiptHelper.InitQuickSelect(cbbQuickSelect, deBeginDate, deEndDate);
@@ -79,18 +81,39 @@ namespace Avatar
 		}
 
 		#region Designer
+		private void AddItem(Control control, string text, int x, int y, int width, int height = 26)
+		{
+			bool isCaption = !(control is SimpleButton || control is GridControl);
+			control.Bounds = new Rectangle(isCaption ? x + 64 : x, y, isCaption ? width - 64 : width, height);
+			layoutControl1.Controls.Add(control);
+			LayoutControlItem item = new LayoutControlItem();
+			item.Control = control;
+			item.Text = text;
+			item.TextVisible = isCaption;
+			layoutControlGroup1.Items.Add(item);
+		}
+
 		private void InitializeComponent()
 		{
+			this.layoutControl1 = new LayoutControl();
+			this.layoutControlGroup1 = new LayoutControlGroup();
 			this.cbbQuickSelect = new ComboBoxEdit();
 			this.deBeginDate = new DateEdit();
 			this.deEndDate = new DateEdit();
 			this.cbbGroup = new ComboBoxEdit();
 			this.btnStat = new SimpleButton();
 			this.btnExport = new SimpleButton();
-			this.panel1 = new FlowLayoutPanel();
 			this.gcStat = new GridControl();
 			this.gvStat = new GridView();
 			this.SuspendLayout();
+
+			this.layoutControl1.Dock = DockStyle.Fill;
+			this.layoutControl1.Size = new Size(960, 540);
+			this.layoutControl1.Name = "layoutControl1";
+			this.layoutControl1.Root = this.layoutControlGroup1;
+			this.layoutControlGroup1.Name = "Root";
+			this.layoutControlGroup1.GroupBordersVisible = false;
+			this.layoutControlGroup1.TextVisible = false;
 
 			this.cbbQuickSelect.Name = "cbbQuickSelect";
 			this.deBeginDate.Name = "deBeginDate";
@@ -104,38 +127,36 @@ namespace Avatar
 			this.btnExport.Name = "btnExport";
 			this.btnExport.Text = "导出";
 			this.btnExport.Click += new EventHandler(this.btnExport_Click);
-			this.panel1.Dock = DockStyle.Top;
-			this.panel1.Height = 42;
-			this.panel1.Padding = new Padding(4);
-			foreach (Control c in new Control[] { this.cbbQuickSelect, this.deBeginDate, this.deEndDate, this.cbbGroup, this.btnStat, this.btnExport })
-			{
-				c.Size = new Size(c is SimpleButton ? 90 : 150, 30);
-				this.panel1.Controls.Add(c);
-			}
+			AddItem(this.cbbQuickSelect, "快速筛选", 10, 10, 190);
+			AddItem(this.deBeginDate, "开始日期", 210, 10, 200);
+			AddItem(this.deEndDate, "结束日期", 420, 10, 200);
+			AddItem(this.cbbGroup, "统计方式", 630, 10, 190);
+			AddItem(this.btnStat, "统计", 10, 46, 110, 30);
+			AddItem(this.btnExport, "导出", 130, 46, 110, 30);
 
-			this.gcStat.Dock = DockStyle.Fill;
 			this.gcStat.Name = "gcStat";
 			this.gcStat.MainView = this.gvStat;
 			this.gcStat.ViewCollection.AddRange(new BaseView[] { this.gvStat });
 			this.gvStat.Name = "gvStat";
-			this.gvStat.GridControl = this.gcStat;
+			AddItem(this.gcStat, "单据统计", 10, 86, 940, 444);
+			this.gcStat.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
-			this.ClientSize = new Size(1000, 520);
-			this.Controls.Add(this.gcStat);
-			this.Controls.Add(this.panel1);
+			this.ClientSize = new Size(960, 540);
+			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmStat";
 			this.Text = "单据统计";
 			this.Load += new EventHandler(this.FrmStat_Load);
 			this.ResumeLayout(false);
 		}
 
+		private LayoutControl layoutControl1;
+		private LayoutControlGroup layoutControlGroup1;
 		private ComboBoxEdit cbbQuickSelect;
 		private DateEdit deBeginDate;
 		private DateEdit deEndDate;
 		private ComboBoxEdit cbbGroup;
 		private SimpleButton btnStat;
 		private SimpleButton btnExport;
-		private FlowLayoutPanel panel1;
 		private GridControl gcStat;
 		private GridView gvStat;
 		#endregion
