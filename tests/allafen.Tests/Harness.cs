@@ -9,13 +9,13 @@ namespace Avatar.Tests
 {
     /// <summary>
     /// Each test that derives from this starts on a fresh copy of the shipped Data.mdb and Config.ini
-    /// and ends with every form it left open closed.
+    /// and ends with every form it left open closed, and no closed main window left in FrmMain.Instance (the owner of print previews).
     /// </summary>
     public abstract class ProgramTest : IDisposable
     {
         protected ProgramTest() { Harness.Reset(); }
 
-        public virtual void Dispose() { Harness.CloseForms(); }
+        public virtual void Dispose() { Harness.CloseForms(); FrmMain.Instance = null; }
     }
 
     public static class Harness
