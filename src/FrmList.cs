@@ -33,8 +33,6 @@ namespace Avatar
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			CtrlHelper.InitDateEditStyle(deBeginDate);
 			CtrlHelper.InitDateEditStyle(deEndDate);
-			ReceiptHelper.InitQuickSelect(cbbQuickSelect, deBeginDate, deEndDate);
-			ReceiptHelper.InitStatus(cbbQuickStatus, pmList);
 
 			GcHelper.Setting(gcList);
 			string[] main = { "ReceiptNo", "单据编号", "ReceiptDate", "开单日期", "Status", "单据状态", "CustomerNo", "客户编号",
@@ -52,10 +50,13 @@ namespace Avatar
 			for (int i = 0; i < detail.Length; i += 2)
 				GcHelper.AddColumn(gvDetail, detail[i], detail[i + 1]);
 			GcHelper.RestoreLayout(gcList);
-			BindReceiptMain();
 
+			//上次的筛选由下拉框事件设置日期
 			cbbQuickSelect.SelectedIndexChanged += new EventHandler(cbbQuickSelect_SelectedIndexChanged);
 			cbbQuickStatus.SelectedIndexChanged += new EventHandler(cbbQuickStatus_SelectedIndexChanged);
+			ReceiptHelper.InitQuickSelect(cbbQuickSelect, deBeginDate, deEndDate);
+			ReceiptHelper.InitStatus(cbbQuickStatus, pmList);
+			BindReceiptMain();
 			ReceiptHelper.InitTranslate(this);
 		}
 

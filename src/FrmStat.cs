@@ -30,10 +30,10 @@ namespace Avatar
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			CtrlHelper.InitDateEditStyle(deBeginDate);
 			CtrlHelper.InitDateEditStyle(deEndDate);
-			ReceiptHelper.InitQuickSelect(cbbQuickSelect, deBeginDate, deEndDate);
 			cbbGroup.SelectedIndex = 0;
 			cbbQuickSelect.SelectedIndexChanged += new EventHandler(cbbQuickSelect_SelectedIndexChanged);
 			cbbGroup.SelectedIndexChanged += new EventHandler(btnStat_Click);
+			ReceiptHelper.InitQuickSelect(cbbQuickSelect, deBeginDate, deEndDate);
 			Stat();
 			ReceiptHelper.InitTranslate(this);
 		}

@@ -30,6 +30,8 @@ namespace Avatar.Tests
             while (FrmEdit.Instance == null || FrmEdit.Instance.IsDisposed || !FrmEdit.Instance.Visible) Application.DoEvents();
         }
 
+        public override void Dispose() { Setting.IsOnlyShowOwn = false; base.Dispose(); }
+
         static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
 
@@ -162,6 +164,11 @@ namespace Avatar.Tests
             Assert.Equal(1, list.gvList.RowCount);
             Assert.Equal("李四", list.gvList.GetRowCellValue(0, "CustomerName"));
             Assert.Equal(status.SelectedIndex, IniHelper.GetInt("Main", "QuickStatusIndex"));
+            status.SelectedIndex = 0;
+            Assert.Equal(2, list.gvList.RowCount);
+            Setting.IsOnlyShowOwn = true; CurrentUser.Username = "u1"; CurrentUser.Power = "普通用户";
+            Click(list, "btnQuery_Click");
+            Assert.Equal(0, list.gvList.RowCount);
         }
 
         [Fact]
