@@ -34,6 +34,17 @@ namespace Avatar.Tests
             while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         }
 
+        // Logs in as the shipped administrator and opens the main window as Program.Main does; the registration
+        // dialog that opens while unregistered is handed to onReg (default: closed).
+        static FrmMain OpenMain(Action<Form> onReg = null)
+        {
+            Assert.Empty(Login(new FrmLogin(), "admin", "123456"));
+            var main = new FrmMain();
+            Harness.Answer(() => main.Show(), DialogResult.Cancel, onReg);
+            Wait(() => Get<XtraTabbedMdiManager>(main, "xtraTabbedMdiManager1").Pages.Count == 2);
+            return main;
+        }
+
         [Fact]
         public void LoginAcceptsAValidAccountAndLoadsSettingsAndCaptions()
         {
@@ -56,6 +67,58 @@ namespace Avatar.Tests
             Assert.Equal(new[] { "帐号或密码错误，请重新输入" }, Login(f, "admin", "654321"));
             Assert.Equal(new[] { "该帐号已失效，请联系管理员" }, Login(f, "old", "1"));
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
+        }
+
+        [Fact]
+        public void MainWindowShowsBothTabsAndTheUnregisteredStateAndSwitchUserCancels()
+        {
+            Form reg = null;
+            var main = OpenMain(d => { reg = d; d.DialogResult = DialogResult.Cancel; });
+            Assert.IsType<FrmRegMachine>(reg);
+            var pages = Get<XtraTabbedMdiManager>(main, "xtraTabbedMdiManager1").Pages;
+            Assert.IsType<FrmList>(pages[0].MdiChild);
+            Assert.IsType<FrmEdit>(pages[1].MdiChild);
+            Assert.Equal("新开单据", pages[1].Text);
+            var state = Get<BarStaticItem>(main, "barStcRegister");
+            Assert.Equal("注册状态:未注册", state.Caption);
+            Assert.Equal(Color.Red, state.ItemAppearance.Normal.ForeColor);
+            Assert.Equal("当前用户:admin", Get<BarStaticItem>(main, "barStcUser").Caption);
+
+            main.ChangeActiveTab(true);
+            Assert.Equal("修改单据", pages[1].Text);
+            Assert.False(Get<BarButtonItem>(main, "barBtnReceiptNo").Enabled);
+            main.ChangeActiveTab(false);
+            Assert.Same(pages[0], Get<XtraTabbedMdiManager>(main, "xtraTabbedMdiManager1").SelectedPage);
+
+            Get<BarButtonItem>(main, "barBtnSwitchUser").PerformClick();
+            Assert.Equal(DialogResult.Cancel, main.DialogResult);
+            Assert.True(main.IsDisposed || !main.Visible);
+            Assert.NotEqual("", IniHelper.GetString("Main", "SkinName", ""));
+        }
+
+        [Fact]
+        public void EveryMenuItemOpensItsForm()
+        {
+            var main = OpenMain();
+            var items = new Dictionary<string, string>
+            {
+                ["barBtnUser"] = "FrmUser", ["barBtnEditPassword"] = "FrmEditPassword", ["barBtnSetting"] = "FrmSetting",
+                ["barBtnTransplate"] = "FrmTranslate", ["barBtnCompany"] = "FrmCompany", ["barBtnReceiptNo"] = "FrmReceiptNo",
+                ["barBtnReceiptStatus"] = "FrmStatus", ["barBtnTemplate"] = "FrmTemplate", ["barBtnBatchCreate"] = "FrmBatchCreate",
+                ["barBtnCustomerImport"] = "FrmCustomerImport", ["barBtnGoodsImport"] = "FrmGoodsImport", ["barBtnPaytype"] = "FrmPaytype",
+                ["barBtnRemark"] = "FrmRemark", ["barBtnCustomer"] = "FrmCustomer", ["barBtnGoods"] = "FrmGoods",
+                ["barBtnStat"] = "FrmStat", ["barBtnRecycle"] = "FrmDeleted",
+            };
+            foreach (var item in items)
+            {
+                Assert.Empty(Harness.Answer(() => Get<BarButtonItem>(main, item.Key).PerformClick()));
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == item.Value && f.Visible);
+            }
+            var modal = new List<string>();
+            foreach (var key in new[] { "barBtnWeixin", "barBtnRegister" })
+                Harness.Answer(() => Get<BarButtonItem>(main, key).PerformClick(), DialogResult.Cancel,
+                    d => { modal.Add(d.GetType().Name); d.DialogResult = DialogResult.Cancel; });
+            Assert.Equal(new[] { "FrmWeixin", "FrmRegMachine" }, modal);
         }
 
         [Fact]
