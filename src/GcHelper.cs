@@ -385,7 +385,7 @@ namespace Avatar {
 				gc.ExportToXls(dlg.FileName);
 				MT.Ok("导出成功");
 				if (autoOpen)
-					System.Diagnostics.Process.Start(dlg.FileName);
+					SystemHelper.OpenFile(dlg.FileName);
 			}
 		}
 
