@@ -184,7 +184,8 @@ namespace Avatar.Tests
         {
             object owner = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = file;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
+            var b = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            b.BeginInvoke((Action)(() => b.PerformClick()));
         }
 
         [Fact]
@@ -204,7 +205,8 @@ namespace Avatar.Tests
             using (var fs = File.Create(file)) wb.Write(fs);
 
             var frm = Open<FrmCustomerImport>("barBtnCustomerImport_ItemClick");
-            Harness.Answer(() => ((SimpleButton)Field(frm, "btnOpen")).PerformClick(), DialogResult.OK, d => ChooseFile(d, file));
+            var boxes = Harness.Answer(() => ((SimpleButton)Field(frm, "btnOpen")).PerformClick(), DialogResult.OK, d => ChooseFile(d, file));
+            Assert.Empty(boxes);
             Press(frm, "btnImport");
             Assert.StartsWith("成功导入 2 条客户信息，1 条已存在或为空未导入", Msg(frm));
             Assert.Equal(new[] { "K001", "K002", "K003" }, DBHelper.GetDataTable("select CustomerNo from tb_Customer order by CustomerNo").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
