@@ -85,6 +85,15 @@ namespace Avatar
             dgvGoods.ColumnWidthChanged += dgvGoods_ColumnWidthChanged;
             dgvGoods.RowPostPaint += dgvGoods_RowPostPaint;
 
+            // Mono raises no CellMouseUp on a column header, only ColumnHeaderMouseClick (row -1).
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dgvMain.ColumnHeaderMouseClick += dgvMain_CellMouseUp;
+                dgvDetail.ColumnHeaderMouseClick += dgvDetail_CellMouseUp;
+                dgvCustomer.ColumnHeaderMouseClick += dgvCustomer_CellMouseUp;
+                dgvGoods.ColumnHeaderMouseClick += dgvGoods_CellMouseUp;
+            }
+
             barBtnCleanSelected.ItemClick += popupMenuItem_ItemClick;
             barBtnCleanAll.ItemClick += popupMenuItem_ItemClick;
             barBtnCopy.ItemClick += popupMenuItem_ItemClick;

@@ -105,6 +105,11 @@ namespace Avatar
             //快捷键
             dgvGoods.KeyDown += new KeyEventHandler(dgvGoods_KeyDown);
 
+            //右键
+            dgvGoods.CellMouseUp += new DataGridViewCellMouseEventHandler(dgvGoods_CellMouseUp);
+            if (Type.GetType("Mono.Runtime") != null)
+                dgvGoods.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(dgvGoods_CellMouseUp);
+
             //右键菜单事件
             barBtnCleanSelected.ItemClick += new ItemClickEventHandler(popupMenuItem_ItemClick);
             barBtnCleanAll.ItemClick += new ItemClickEventHandler(popupMenuItem_ItemClick);

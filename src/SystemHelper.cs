@@ -9,19 +9,23 @@ namespace Avatar
 {
     public class SystemHelper
     {
+        // 运行期间一直持有的锁（进程结束时释放）
+        private static FileStream runingLock;
+
         /// <summary>
-        /// 软件已经在运行时提示并退出
+        /// 软件已经在运行时提示并退出（锁定临时目录下的 allafen.lock，第二个进程锁不上）
         /// </summary>
         public static void CheckSoftIsRuning()
         {
-            Process current = Process.GetCurrentProcess();
-            foreach (Process p in Process.GetProcessesByName(current.ProcessName))
+            try
             {
-                if (p.Id != current.Id)
-                {
-                    MT.Error("软件已经在运行中，请不要重复打开！");
-                    Environment.Exit(0);
-                }
+                runingLock = new FileStream(Path.Combine(Path.GetTempPath(), AHelper.SOFTNAME + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                runingLock.Lock(0, 1);
+            }
+            catch (IOException)
+            {
+                MT.Error("软件已经在运行中，请不要重复打开！");
+                Environment.Exit(0);
             }
         }
 
