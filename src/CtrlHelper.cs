@@ -198,5 +198,39 @@ namespace Avatar
                 label.Font = newFont;
             }
         }
+
+        /// <summary>
+        /// 控件放入布局：标题在控件左边（text 为 null 时不显示标题），默认放入布局的根组
+        /// </summary>
+        public static LayoutControlItem AddItem(LayoutControl layout, Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
+        {
+            int captionWidth = text == null ? 0 : 64;
+            control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
+            layout.Controls.Add(control);
+            LayoutControlItem item = new LayoutControlItem();
+            item.Control = control;
+            item.Text = text ?? control.Text;
+            item.TextVisible = text != null;
+            item.TextSize = new Size(captionWidth, 17);
+            (group ?? layout.Root).Items.Add(item);
+            return item;
+        }
+
+        public static SimpleButton NewButton(string name, string text, System.EventHandler click, bool enabled = true)
+        {
+            SimpleButton btn = new SimpleButton();
+            btn.Name = name;
+            btn.Text = text;
+            btn.Enabled = enabled;
+            btn.Click += click;
+            return btn;
+        }
+
+        public static TextEdit NewTextEdit(string name)
+        {
+            TextEdit txt = new TextEdit();
+            txt.Name = name;
+            return txt;
+        }
     }
 }

@@ -141,37 +141,6 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
-		{
-			int captionWidth = text == null ? 0 : 64;
-			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text ?? control.Text;
-			item.TextVisible = text != null;
-			item.TextSize = new Size(captionWidth, 17);
-			(group ?? layoutControlGroup1).Items.Add(item);
-			return item;
-		}
-
-		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
-		{
-			SimpleButton btn = new SimpleButton();
-			btn.Name = name;
-			btn.Text = text;
-			btn.Enabled = enabled;
-			btn.Click += click;
-			return btn;
-		}
-
-		private TextEdit NewTextEdit(string name)
-		{
-			TextEdit txt = new TextEdit();
-			txt.Name = name;
-			return txt;
-		}
-
 		private void InitializeComponent()
 		{
 			this.layoutControl1 = new LayoutControl();
@@ -191,25 +160,25 @@ namespace Avatar
 			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
-			this.txtCustomerNo = NewTextEdit("txtCustomerNo");
-			this.txtCustomerName = NewTextEdit("txtCustomerName");
-			this.txtCustomerPhone = NewTextEdit("txtCustomerPhone");
-			this.txtCustomerAddress = NewTextEdit("txtCustomerAddress");
-			AddItem(this.txtCustomerNo, "客户编号", 0, 34, 333, 36, this.layoutControlGroup2);
-			AddItem(this.txtCustomerName, "客户名称", 333, 34, 333, 36, this.layoutControlGroup2);
-			AddItem(this.txtCustomerPhone, "客户电话", 666, 34, 333, 36, this.layoutControlGroup2);
-			AddItem(this.txtCustomerAddress, "客户地址", 0, 70, 1000, 36, this.layoutControlGroup2);
-			AddItem(this.lblMsg, "提示", 0, 116, 1000, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 141, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 141, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 141, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 141, 110, 40);
-			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 141, 150, 40);
+			this.txtCustomerNo = CtrlHelper.NewTextEdit("txtCustomerNo");
+			this.txtCustomerName = CtrlHelper.NewTextEdit("txtCustomerName");
+			this.txtCustomerPhone = CtrlHelper.NewTextEdit("txtCustomerPhone");
+			this.txtCustomerAddress = CtrlHelper.NewTextEdit("txtCustomerAddress");
+			CtrlHelper.AddItem(layoutControl1, this.txtCustomerNo, "客户编号", 0, 34, 333, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtCustomerName, "客户名称", 333, 34, 333, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtCustomerPhone, "客户电话", 666, 34, 333, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtCustomerAddress, "客户地址", 0, 70, 1000, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.lblMsg, "提示", 0, 116, 1000, 25);
+			CtrlHelper.AddItem(layoutControl1, this.btnAdd = CtrlHelper.NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 141, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnModify = CtrlHelper.NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 141, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnDelete = CtrlHelper.NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 141, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnClean = CtrlHelper.NewButton("btnClean", "清空", btnClean_Click), null, 330, 141, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnSelect = CtrlHelper.NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 141, 150, 40);
 			this.dgvCustomer = new DataGridView();
 			this.dgvCustomer.Name = "dgvCustomer";
 			this.dgvCustomer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgvCustomer.CellClick += new DataGridViewCellEventHandler(this.dgvCustomer_CellClick);
-			AddItem(this.dgvCustomer, null, 0, 186, 1000, 374);
+			CtrlHelper.AddItem(layoutControl1, this.dgvCustomer, null, 0, 186, 1000, 374);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmCustomer";

@@ -63,30 +63,6 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
-		{
-			int captionWidth = text == null ? 0 : 64;
-			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text ?? control.Text;
-			item.TextVisible = text != null;
-			item.TextSize = new Size(captionWidth, 17);
-			(group ?? layoutControlGroup1).Items.Add(item);
-			return item;
-		}
-
-		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
-		{
-			SimpleButton btn = new SimpleButton();
-			btn.Name = name;
-			btn.Text = text;
-			btn.Enabled = enabled;
-			btn.Click += click;
-			return btn;
-		}
-
 		private void InitializeComponent()
 		{
 			this.layoutControl1 = new LayoutControl();
@@ -102,9 +78,9 @@ namespace Avatar
 			this.layoutControlGroup1.TextVisible = false;
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
-			AddItem(this.btnOpen = NewButton("btnOpen", "选择Excel文件", btnOpen_Click), null, 0, 0, 150, 40);
-			AddItem(this.btnImport = NewButton("btnImport", "开始导入", btnImport_Click), null, 150, 0, 150, 40);
-			AddItem(this.lblMsg, "提示", 0, 40, 1000, 25);
+			CtrlHelper.AddItem(layoutControl1, this.btnOpen = CtrlHelper.NewButton("btnOpen", "选择Excel文件", btnOpen_Click), null, 0, 0, 150, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnImport = CtrlHelper.NewButton("btnImport", "开始导入", btnImport_Click), null, 150, 0, 150, 40);
+			CtrlHelper.AddItem(layoutControl1, this.lblMsg, "提示", 0, 40, 1000, 25);
 			this.gc = new GridControl();
 			this.gv = new GridView();
 			this.gc.Name = "gc";
@@ -113,7 +89,7 @@ namespace Avatar
 			this.gc.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.gv.Name = "gv";
 			this.gv.GridControl = this.gc;
-			AddItem(this.gc, null, 0, 65, 1000, 495);
+			CtrlHelper.AddItem(layoutControl1, this.gc, null, 0, 65, 1000, 495);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmCustomerImport";

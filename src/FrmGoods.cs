@@ -177,37 +177,6 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
-		{
-			int captionWidth = text == null ? 0 : 64;
-			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text ?? control.Text;
-			item.TextVisible = text != null;
-			item.TextSize = new Size(captionWidth, 17);
-			(group ?? layoutControlGroup1).Items.Add(item);
-			return item;
-		}
-
-		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
-		{
-			SimpleButton btn = new SimpleButton();
-			btn.Name = name;
-			btn.Text = text;
-			btn.Enabled = enabled;
-			btn.Click += click;
-			return btn;
-		}
-
-		private TextEdit NewTextEdit(string name)
-		{
-			TextEdit txt = new TextEdit();
-			txt.Name = name;
-			return txt;
-		}
-
 		private void InitializeComponent()
 		{
 			this.layoutControl1 = new LayoutControl();
@@ -227,41 +196,41 @@ namespace Avatar
 			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
-			this.txtGoodsNo = NewTextEdit("txtGoodsNo");
-			this.txtGoodsName = NewTextEdit("txtGoodsName");
-			this.txtGoodsSpec = NewTextEdit("txtGoodsSpec");
-			this.txtGoodsVer = NewTextEdit("txtGoodsVer");
-			this.txtGoodsUnit = NewTextEdit("txtGoodsUnit");
-			this.txtGoodsPrice = NewTextEdit("txtGoodsPrice");
-			this.txtDiscount = NewTextEdit("txtDiscount");
-			this.txtDiscountPrice = NewTextEdit("txtDiscountPrice");
-			this.txtEnterprise = NewTextEdit("txtEnterprise");
-			this.txtDetailRemark = NewTextEdit("txtDetailRemark");
+			this.txtGoodsNo = CtrlHelper.NewTextEdit("txtGoodsNo");
+			this.txtGoodsName = CtrlHelper.NewTextEdit("txtGoodsName");
+			this.txtGoodsSpec = CtrlHelper.NewTextEdit("txtGoodsSpec");
+			this.txtGoodsVer = CtrlHelper.NewTextEdit("txtGoodsVer");
+			this.txtGoodsUnit = CtrlHelper.NewTextEdit("txtGoodsUnit");
+			this.txtGoodsPrice = CtrlHelper.NewTextEdit("txtGoodsPrice");
+			this.txtDiscount = CtrlHelper.NewTextEdit("txtDiscount");
+			this.txtDiscountPrice = CtrlHelper.NewTextEdit("txtDiscountPrice");
+			this.txtEnterprise = CtrlHelper.NewTextEdit("txtEnterprise");
+			this.txtDetailRemark = CtrlHelper.NewTextEdit("txtDetailRemark");
 			foreach (TextEdit txt in new[] { this.txtGoodsPrice, this.txtDiscount, this.txtDiscountPrice })
 				txt.KeyPress += new KeyPressEventHandler(CtrlHelper.TextEdit_KeyPress);
 			this.txtGoodsPrice.EditValueChanged += new EventHandler(this.txtPrice_EditValueChanged);
 			this.txtDiscount.EditValueChanged += new EventHandler(this.txtPrice_EditValueChanged);
-			AddItem(this.txtGoodsNo, "商品编号", 0, 34, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtGoodsName, "商品名称", 250, 34, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtGoodsSpec, "规格", 500, 34, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtGoodsVer, "型号", 750, 34, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtGoodsUnit, "单位", 0, 70, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtGoodsPrice, "单价", 250, 70, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtDiscount, "折扣", 500, 70, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtDiscountPrice, "折扣价", 750, 70, 250, 36, this.layoutControlGroup2);
-			AddItem(this.txtEnterprise, "生产企业", 0, 106, 500, 36, this.layoutControlGroup2);
-			AddItem(this.txtDetailRemark, "备注", 500, 106, 500, 36, this.layoutControlGroup2);
-			AddItem(this.lblMsg, "提示", 0, 152, 1000, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 177, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 177, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 177, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 177, 110, 40);
-			AddItem(this.btnSelect = NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 177, 150, 40);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsNo, "商品编号", 0, 34, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsName, "商品名称", 250, 34, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsSpec, "规格", 500, 34, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsVer, "型号", 750, 34, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsUnit, "单位", 0, 70, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtGoodsPrice, "单价", 250, 70, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtDiscount, "折扣", 500, 70, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtDiscountPrice, "折扣价", 750, 70, 250, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtEnterprise, "生产企业", 0, 106, 500, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtDetailRemark, "备注", 500, 106, 500, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.lblMsg, "提示", 0, 152, 1000, 25);
+			CtrlHelper.AddItem(layoutControl1, this.btnAdd = CtrlHelper.NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 177, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnModify = CtrlHelper.NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 177, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnDelete = CtrlHelper.NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 177, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnClean = CtrlHelper.NewButton("btnClean", "清空", btnClean_Click), null, 330, 177, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnSelect = CtrlHelper.NewButton("btnSelect", "加入批量开单", btnSelect_Click), null, 440, 177, 150, 40);
 			this.dgvGoods = new DataGridView();
 			this.dgvGoods.Name = "dgvGoods";
 			this.dgvGoods.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgvGoods.CellClick += new DataGridViewCellEventHandler(this.dgvGoods_CellClick);
-			AddItem(this.dgvGoods, null, 0, 222, 1000, 338);
+			CtrlHelper.AddItem(layoutControl1, this.dgvGoods, null, 0, 222, 1000, 338);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmGoods";

@@ -154,37 +154,6 @@ namespace Avatar
 		}
 
 		#region Designer
-		private LayoutControlItem AddItem(Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)
-		{
-			int captionWidth = text == null ? 0 : 64;
-			control.Bounds = new Rectangle(x + captionWidth + 15, y + 4, width - captionWidth - 25, height - 8);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text ?? control.Text;
-			item.TextVisible = text != null;
-			item.TextSize = new Size(captionWidth, 17);
-			(group ?? layoutControlGroup1).Items.Add(item);
-			return item;
-		}
-
-		private SimpleButton NewButton(string name, string text, EventHandler click, bool enabled = true)
-		{
-			SimpleButton btn = new SimpleButton();
-			btn.Name = name;
-			btn.Text = text;
-			btn.Enabled = enabled;
-			btn.Click += click;
-			return btn;
-		}
-
-		private TextEdit NewTextEdit(string name)
-		{
-			TextEdit txt = new TextEdit();
-			txt.Name = name;
-			return txt;
-		}
-
 		private void InitializeComponent()
 		{
 			this.layoutControl1 = new LayoutControl();
@@ -204,24 +173,24 @@ namespace Avatar
 			this.layoutControlGroup1.Items.Add(this.layoutControlGroup2);
 			this.lblMsg.Name = "lblMsg";
 			this.lblMsg.Appearance.ForeColor = Color.Red;
-			this.txtContent = NewTextEdit("txtContent");
-			this.txtForeColor = NewTextEdit("txtForeColor");
-			AddItem(this.txtContent, "单据状态", 0, 34, 350, 36, this.layoutControlGroup2);
-			AddItem(this.txtForeColor, "字体颜色", 350, 34, 350, 36, this.layoutControlGroup2);
-			AddItem(this.btnColor = NewButton("btnColor", "选择颜色", btnColor_Click), null, 700, 34, 110, 36, this.layoutControlGroup2);
-			AddItem(this.lblMsg, "提示", 0, 80, 900, 25);
-			AddItem(this.btnAdd = NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 105, 110, 40);
-			AddItem(this.btnModify = NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 105, 110, 40);
-			AddItem(this.btnDelete = NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 105, 110, 40);
-			AddItem(this.btnClean = NewButton("btnClean", "清空", btnClean_Click), null, 330, 105, 110, 40);
-			AddItem(this.btnMoveUp = NewButton("btnMoveUp", "上移", btnMove_Click), null, 440, 105, 110, 40);
-			AddItem(this.btnMoveDown = NewButton("btnMoveDown", "下移", btnMove_Click), null, 550, 105, 110, 40);
+			this.txtContent = CtrlHelper.NewTextEdit("txtContent");
+			this.txtForeColor = CtrlHelper.NewTextEdit("txtForeColor");
+			CtrlHelper.AddItem(layoutControl1, this.txtContent, "单据状态", 0, 34, 350, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.txtForeColor, "字体颜色", 350, 34, 350, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.btnColor = CtrlHelper.NewButton("btnColor", "选择颜色", btnColor_Click), null, 700, 34, 110, 36, this.layoutControlGroup2);
+			CtrlHelper.AddItem(layoutControl1, this.lblMsg, "提示", 0, 80, 900, 25);
+			CtrlHelper.AddItem(layoutControl1, this.btnAdd = CtrlHelper.NewButton("btnAdd", "增加", btnAdd_Click), null, 0, 105, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnModify = CtrlHelper.NewButton("btnModify", "修改", btnModify_Click, false), null, 110, 105, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnDelete = CtrlHelper.NewButton("btnDelete", "删除", btnDelete_Click, false), null, 220, 105, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnClean = CtrlHelper.NewButton("btnClean", "清空", btnClean_Click), null, 330, 105, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnMoveUp = CtrlHelper.NewButton("btnMoveUp", "上移", btnMove_Click), null, 440, 105, 110, 40);
+			CtrlHelper.AddItem(layoutControl1, this.btnMoveDown = CtrlHelper.NewButton("btnMoveDown", "下移", btnMove_Click), null, 550, 105, 110, 40);
 			this.dgv = new DataGridView();
 			this.dgv.Name = "dgv";
 			this.dgv.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.dgv.CellClick += new DataGridViewCellEventHandler(this.dgv_CellClick);
 			this.dgv.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
-			AddItem(this.dgv, null, 0, 150, 900, 410);
+			CtrlHelper.AddItem(layoutControl1, this.dgv, null, 0, 150, 900, 410);
 			this.ClientSize = new Size(900, 560);
 			this.Controls.Add(this.layoutControl1);
 			this.Name = "FrmStatus";
