@@ -211,5 +211,34 @@ namespace Avatar.Tests
             Assert.StartsWith("成功导入 2 条客户信息，1 条已存在或为空未导入", Msg(frm));
             Assert.Equal(new[] { "K001", "K002", "K003" }, DBHelper.GetDataTable("select CustomerNo from tb_Customer order by CustomerNo").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
         }
+    
+        [Fact]
+        public void BatchQuickMenu_CopiesDown_ClearsRowAndAll_AddsRows_OnTheClickedGrid()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            var pm = (DevExpress.XtraBars.PopupMenu)Field(batch, "pmColumn");
+            void Quick(string caption)
+            {
+                ((SimpleButton)Field(batch, "btnOperation")).PerformClick();
+                pm.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().First(l => l.Item.Caption == caption).Item.PerformClick();
+                pm.HidePopup();
+            }
+            var dgv = batch.dgvMain;
+            int rows = dgv.RowCount, details = batch.dgvDetail.RowCount;
+            string[] Names() => dgv.Rows.Cast<DataGridViewRow>().Take(4).Select(r => Convert.ToString(r.Cells["CustomerName"].Value)).ToArray();
+            dgv.Rows[1].Cells["CustomerName"].Value = "李四";
+            dgv.CurrentCell = dgv.Rows[1].Cells["CustomerName"];
+            Invoke(batch, "dgvMain_CellClick", dgv, new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, 1));
+            Quick("复制到下方单元格");
+            Assert.Equal("李四", Convert.ToString(dgv.Rows[rows - 1].Cells["CustomerName"].Value));
+            dgv.CurrentCell = dgv.Rows[2].Cells["CustomerName"];
+            Quick("清空选中行内容");
+            Assert.Equal(new[] { "", "李四", "", "李四" }, Names());
+            Quick("增加10行空行");
+            Assert.Equal(rows + 10, dgv.RowCount);
+            Assert.Equal(details, batch.dgvDetail.RowCount);
+            Quick("清空全部行内容");
+            Assert.Equal(new[] { "", "", "", "" }, Names());
+        }
     }
 }

@@ -35,8 +35,18 @@ namespace Avatar.Tests
         static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
 
-        static void Click(object form, string handler, object sender = null) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender ?? form, EventArgs.Empty });
+        static void Click(object form, string handler, object sender = null, EventArgs e = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender ?? form, e ?? EventArgs.Empty });
+
+        /// <summary>Right-clicks a cell (row -1: the column header) of the edit tab's detail grid.</summary>
+        void RightClick(string col, int row) => Click(edit, "dgvDetail_CellMouseUp", edit.dgvDetail,
+            new DataGridViewCellMouseEventArgs(edit.dgvDetail.Columns[col].Index, row, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+
+        static void Pick(PopupMenu pm, Func<BarItem, bool> which)
+        {
+            pm.ItemLinks.Cast<BarItemLink>().First(l => which(l.Item)).Item.PerformClick();
+            pm.HidePopup();
+        }
 
         /// <summary>Types text into a cell of a grid through its editing control, as a user does.</summary>
         static void Type(DataGridView dgv, int row, string col, string text)
@@ -185,6 +195,57 @@ namespace Avatar.Tests
             var totals = Enumerable.Range(0, gv.RowCount).ToDictionary(i => gv.GetRowCellValue(i, "GroupName").ToString(), i => Convert.ToDecimal(gv.GetRowCellValue(i, "Total")));
             Assert.Equal(55m, totals["已收款"]);
             Assert.Equal(110m, totals.Values.Sum());
+        }
+    
+        [Fact]
+        public void Clean_EmptiesCustomerAndLines_RowMenuClearsSelectedThenAllLines()
+        {
+            var dgv = edit.dgvDetail;
+            Field<TextEdit>(edit, "txtCustomerName").Text = "张三";
+            Type(dgv, 0, "GoodsName", "铅笔"); Type(dgv, 0, "GoodsPrice", "2"); Type(dgv, 0, "Num", "3");
+            Assert.Contains("已清空！", Harness.Answer(() => Field<SimpleButton>(edit, "btnClean").PerformClick()));
+            Assert.Equal("", Field<TextEdit>(edit, "txtCustomerName").Text);
+            Assert.Equal("0", Field<TextEdit>(edit, "txtTotal").Text);
+            // Clearing the amounts lets the line arithmetic write a 0 subtotal back into the current row.
+            Assert.All(dgv.Rows[0].Cells.Cast<DataGridViewCell>(), c => Assert.Contains(Convert.ToString(c.Value), new[] { "", "0" }));
+
+            Type(dgv, 0, "GoodsName", "铅笔"); Type(dgv, 1, "GoodsName", "本子");
+            dgv.CurrentCell = dgv.Rows[0].Cells["GoodsName"];
+            RightClick("GoodsName", 0);
+            Pick(Field<PopupMenu>(edit, "pmDetail"), i => i.Caption == "清空选中明细");
+            Assert.Equal(new[] { "", "本子" }, new[] { 0, 1 }.Select(r => Convert.ToString(dgv.Rows[r].Cells["GoodsName"].Value)));
+            RightClick("GoodsName", 1);
+            Pick(Field<PopupMenu>(edit, "pmDetail"), i => i.Caption == "清空全部明细");
+            Assert.Equal("", Convert.ToString(dgv.Rows[1].Cells["GoodsName"].Value));
+        }
+
+        [Fact]
+        public void HeaderMenuHidesAColumnAndSavesIt_DateDoubleClickTogglesTheClock()
+        {
+            RightClick("GoodsSpec", -1);
+            Pick(Field<PopupMenu>(edit, "pmHead"), i => i.Name == "GoodsSpec");
+            Assert.False(edit.dgvDetail.Columns["GoodsSpec"].Visible);
+            Assert.Equal("False", DBHelper.GetDataTable("select IsVisible from tb_DataGridView where Title='dgvDetail' and ColumnName='GoodsSpec'").Rows[0][0]);
+
+            var timer = Field<Timer>(edit, "timerReceiptDate");
+            var date = Field<DateEdit>(edit, "deReceiptDate");
+            Assert.False(timer.Enabled || date.ReadOnly);
+            Click(edit, "itemReceiptDate_DoubleClick");
+            Assert.True(timer.Enabled && date.ReadOnly && IniHelper.GetBoolean("Main", "CanEditDate", false));
+            Click(edit, "itemReceiptDate_DoubleClick");
+            Assert.False(timer.Enabled || date.ReadOnly || IniHelper.GetBoolean("Main", "CanEditDate", true));
+        }
+
+        [Fact]
+        public void PrintArrow_PickedTemplateBecomesTheDefault()
+        {
+            DBHelper.ExecuteSql("insert into tb_Template (Id, Title, Content) values ('t2', '小票', '')");
+            edit.InitPopupTemplate();
+            Field<DropDownButton>(edit, "btnAdd_Print").ShowDropDown();
+            var texts = Harness.Answer(() => Pick(Field<PopupMenu>(edit, "pmTemplate"), i => i.Caption == "小票"));
+            Assert.Contains(texts, t => t.StartsWith("合计金额不能小于或等于 0"));
+            var rows = DBHelper.GetDataTable("select IsDefault from tb_Template order by Id").Rows.Cast<DataRow>();
+            Assert.Equal(new[] { "False", "True" }, rows.Select(r => r[0].ToString()));
         }
     }
 }
