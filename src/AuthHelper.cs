@@ -25,9 +25,12 @@ namespace Avatar
         /// </summary>
         public static int GetTrialDays()
         {
+            string trialTime = IniHelper.GetString("Main", "TrialTime", "");
+            if (trialTime.Length == 0) return TRIAL_DAYS;
+            //记录被改成无法识别或未来的时间：试用结束
             DateTime start;
-            if (!DateTime.TryParseExact(IniHelper.GetString("Main", "TrialTime", ""), FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None, out start))
-                start = DateTime.Now;
+            if (!DateTime.TryParseExact(trialTime, FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None, out start) || start > DateTime.Now)
+                return 0;
             return TRIAL_DAYS - (int)(DateTime.Now - start).TotalDays;
         }
     }

@@ -106,6 +106,11 @@ namespace Avatar.Tests
             Assert.Equal(4, AuthHelper.GetTrialDays());
             IniHelper.WriteString("Main", "TrialTime", DateTime.Now.AddDays(-8).ToString("yyyy-MM-dd HH:mm:ss"));
             Assert.True(AuthHelper.GetTrialDays() <= 0);
+            foreach (string edited in new[] { "abc", DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss") })
+            {
+                IniHelper.WriteString("Main", "TrialTime", edited);
+                Assert.Equal(0, AuthHelper.GetTrialDays());
+            }
         }
     }
 }
