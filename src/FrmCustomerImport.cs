@@ -12,11 +12,37 @@ using DevExpress.XtraLayout;
 
 namespace Avatar
 {
+	/// <summary>
+	/// 批量导入客户信息；FrmGoodsImport 以商品的列和插入语句共用
+	/// </summary>
 	public class FrmCustomerImport : XtraForm
 	{
-		public FrmCustomerImport()
+		private readonly string kind;
+		private readonly string[] captions;
+		//第 i 行的插入语句（已存在的相同记录不再插入）
+		private readonly Func<GridView, int, StringBuilder> addRow;
+		//导入后刷新（客户：开单界面的客户下拉）
+		private readonly Action imported;
+
+		public FrmCustomerImport() : this("客户", new[] { "客户编号", "客户名称", "客户电话", "客户地址" }, (gv, i) =>
 		{
+			Customer.CustomerNo = GcHelper.GetString(gv, i, 0).Trim();
+			Customer.CustomerName = GcHelper.GetString(gv, i, 1).Trim();
+			Customer.CustomerPhone = GcHelper.GetString(gv, i, 2).Trim();
+			Customer.CustomerAddress = GcHelper.GetString(gv, i, 3).Trim();
+			return ReceiptHelper.AddCustomer();
+		})
+		{
+			imported = () => FrmEdit.Instance.InitCustomerData();
+		}
+
+		protected FrmCustomerImport(string kind, string[] captions, Func<GridView, int, StringBuilder> addRow)
+		{
+			this.kind = kind;
+			this.captions = captions;
+			this.addRow = addRow;
 			InitializeComponent();
+			Text = "批量导入" + kind + "信息";
 		}
 
 		private void FrmCustomerImport_Load(object sender, EventArgs e)
@@ -24,7 +50,7 @@ namespace Avatar
 			CtrlHelper.SetLayoutControl(layoutControl1);
 			GcHelper.Setting(gc);
 			//Excel 第一行为标题，列名即标题
-			foreach (string caption in new[] { "客户编号", "客户名称", "客户电话", "客户地址" })
+			foreach (string caption in captions)
 				GcHelper.AddColumn(gv, caption);
 			ReceiptHelper.InitTranslate(this);
 		}
@@ -32,11 +58,11 @@ namespace Avatar
 		private void btnOpen_Click(object sender, EventArgs e)
 		{
 			string fileName = GcHelper.BindFromExcel(gc);
-			if (fileName.Length > 0) lblMsg.Text = $"{Path.GetFileName(fileName)}：共 {gv.RowCount} 条客户信息";
+			if (fileName.Length > 0) lblMsg.Text = $"{Path.GetFileName(fileName)}：共 {gv.RowCount} 条{kind}信息";
 		}
 
 		/// <summary>
-		/// 逐行导入，已存在的相同客户不再导入
+		/// 逐行导入，已存在的相同记录不再导入
 		/// </summary>
 		private void btnImport_Click(object sender, EventArgs e)
 		{
@@ -48,17 +74,11 @@ namespace Avatar
 			Stopwatch stopwatch = Stopwatch.StartNew();
 			StringBuilder sql = new StringBuilder();
 			for (int i = 0; i < gv.RowCount; i++)
-			{
-				Customer.CustomerNo = GcHelper.GetString(gv, i, 0).Trim();
-				Customer.CustomerName = GcHelper.GetString(gv, i, 1).Trim();
-				Customer.CustomerPhone = GcHelper.GetString(gv, i, 2).Trim();
-				Customer.CustomerAddress = GcHelper.GetString(gv, i, 3).Trim();
-				sql.Append(ReceiptHelper.AddCustomer());
-			}
+				sql.Append(addRow(gv, i));
 			int count = DBHelper.ExecuteSql(sql);
 			stopwatch.Stop();
-			FrmEdit.Instance.InitCustomerData();
-			lblMsg.Text = $"成功导入 {count} 条客户信息，{gv.RowCount - count} 条已存在或为空未导入，用时 {DateHelper.FormatTime(stopwatch)}";
+			imported?.Invoke();
+			lblMsg.Text = $"成功导入 {count} 条{kind}信息，{gv.RowCount - count} 条已存在或为空未导入，用时 {DateHelper.FormatTime(stopwatch)}";
 			MT.Ok(lblMsg.Text);
 		}
 
@@ -92,8 +112,7 @@ namespace Avatar
 			CtrlHelper.AddItem(layoutControl1, this.gc, null, 0, 65, 1000, 495);
 			this.ClientSize = new Size(1000, 560);
 			this.Controls.Add(this.layoutControl1);
-			this.Name = "FrmCustomerImport";
-			this.Text = "批量导入客户信息";
+			this.Name = GetType().Name;
 			this.Load += new EventHandler(this.FrmCustomerImport_Load);
 			this.ResumeLayout(false);
 		}
