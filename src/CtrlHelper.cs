@@ -200,6 +200,21 @@ namespace Avatar
         }
 
         /// <summary>
+        /// 控件放入布局的根组，不留边距：标题在控件左边（按钮和表格不显示标题）
+        /// </summary>
+        public static void AddFlatItem(LayoutControl layout, Control control, string text, int x, int y, int width, int height = 26)
+        {
+            bool isCaption = !(control is SimpleButton || control is DevExpress.XtraGrid.GridControl);
+            control.Bounds = new Rectangle(isCaption ? x + 64 : x, y, isCaption ? width - 64 : width, height);
+            layout.Controls.Add(control);
+            LayoutControlItem item = new LayoutControlItem();
+            item.Control = control;
+            item.Text = text;
+            item.TextVisible = isCaption;
+            layout.Root.Items.Add(item);
+        }
+
+        /// <summary>
         /// 控件放入布局：标题在控件左边（text 为 null 时不显示标题），默认放入布局的根组
         /// </summary>
         public static LayoutControlItem AddItem(LayoutControl layout, Control control, string text, int x, int y, int width, int height = 36, LayoutControlGroup group = null)

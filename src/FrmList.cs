@@ -210,30 +210,6 @@ namespace Avatar
 		#endregion
 
 		#region Designer
-		/// <summary>
-		/// 控件放入布局：标题在控件左边（按钮和表格不显示标题）
-		/// </summary>
-		private void AddItem(Control control, string text, int x, int y, int width, int height = 26)
-		{
-			bool isCaption = !(control is SimpleButton || control is GridControl);
-			control.Bounds = new Rectangle(isCaption ? x + 64 : x, y, isCaption ? width - 64 : width, height);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text;
-			item.TextVisible = isCaption;
-			layoutControlGroup1.Items.Add(item);
-		}
-
-		private SimpleButton NewButton(string name, string text, EventHandler click)
-		{
-			SimpleButton btn = new SimpleButton();
-			btn.Name = name;
-			btn.Text = text;
-			btn.Click += click;
-			return btn;
-		}
-
 		private BarButtonItem NewBarButton(string name, string caption, ItemClickEventHandler click)
 		{
 			BarButtonItem item = new BarButtonItem();
@@ -271,16 +247,16 @@ namespace Avatar
 			this.deEndDate.Name = "deEndDate";
 			this.cbbQuickStatus.Name = "cbbQuickStatus";
 			this.cbbQuickStatus.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-			AddItem(this.cbbQuickSelect, "快速筛选", 10, 10, 190);
-			AddItem(this.deBeginDate, "开始日期", 210, 10, 200);
-			AddItem(this.deEndDate, "结束日期", 420, 10, 200);
-			AddItem(this.cbbQuickStatus, "单据状态", 630, 10, 190);
-			AddItem(NewButton("btnQuery", "查询", btnQuery_Click), "查询", 830, 8, 100, 30);
-			AddItem(NewButton("btnEdit", "修改单据", btnEdit_Click), "修改单据", 10, 46, 110, 30);
-			AddItem(NewButton("btnPreview", "预览", btnPreview_Click), "预览", 130, 46, 110, 30);
-			AddItem(NewButton("btnPrint", "打印", btnPrint_Click), "打印", 250, 46, 110, 30);
-			AddItem(NewButton("btnExpand", "展开明细", btnExpand_Click), "展开明细", 370, 46, 110, 30);
-			AddItem(NewButton("btnCollapse", "折叠明细", btnCollapse_Click), "折叠明细", 490, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, this.cbbQuickSelect, "快速筛选", 10, 10, 190);
+			CtrlHelper.AddFlatItem(layoutControl1, this.deBeginDate, "开始日期", 210, 10, 200);
+			CtrlHelper.AddFlatItem(layoutControl1, this.deEndDate, "结束日期", 420, 10, 200);
+			CtrlHelper.AddFlatItem(layoutControl1, this.cbbQuickStatus, "单据状态", 630, 10, 190);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnQuery", "查询", btnQuery_Click), "查询", 830, 8, 100, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnEdit", "修改单据", btnEdit_Click), "修改单据", 10, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnPreview", "预览", btnPreview_Click), "预览", 130, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnPrint", "打印", btnPrint_Click), "打印", 250, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnExpand", "展开明细", btnExpand_Click), "展开明细", 370, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, CtrlHelper.NewButton("btnCollapse", "折叠明细", btnCollapse_Click), "折叠明细", 490, 46, 110, 30);
 
 			this.gcList.Name = "gcList";
 			this.gcList.MainView = this.gvList;
@@ -290,7 +266,7 @@ namespace Avatar
 			this.gvList.DoubleClick += new EventHandler(this.btnEdit_Click);
 			this.gvList.MouseUp += new MouseEventHandler(this.gvList_MouseUp);
 			this.gvDetail.Name = "gvDetail";
-			AddItem(this.gcList, "开单记录", 10, 86, 940, 444);
+			CtrlHelper.AddFlatItem(layoutControl1, this.gcList, "开单记录", 10, 86, 940, 444);
 			this.gcList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			this.barManager1.Form = this;

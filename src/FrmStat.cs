@@ -81,18 +81,6 @@ namespace Avatar
 		}
 
 		#region Designer
-		private void AddItem(Control control, string text, int x, int y, int width, int height = 26)
-		{
-			bool isCaption = !(control is SimpleButton || control is GridControl);
-			control.Bounds = new Rectangle(isCaption ? x + 64 : x, y, isCaption ? width - 64 : width, height);
-			layoutControl1.Controls.Add(control);
-			LayoutControlItem item = new LayoutControlItem();
-			item.Control = control;
-			item.Text = text;
-			item.TextVisible = isCaption;
-			layoutControlGroup1.Items.Add(item);
-		}
-
 		private void InitializeComponent()
 		{
 			this.layoutControl1 = new LayoutControl();
@@ -127,18 +115,18 @@ namespace Avatar
 			this.btnExport.Name = "btnExport";
 			this.btnExport.Text = "导出";
 			this.btnExport.Click += new EventHandler(this.btnExport_Click);
-			AddItem(this.cbbQuickSelect, "快速筛选", 10, 10, 190);
-			AddItem(this.deBeginDate, "开始日期", 210, 10, 200);
-			AddItem(this.deEndDate, "结束日期", 420, 10, 200);
-			AddItem(this.cbbGroup, "统计方式", 630, 10, 190);
-			AddItem(this.btnStat, "统计", 10, 46, 110, 30);
-			AddItem(this.btnExport, "导出", 130, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, this.cbbQuickSelect, "快速筛选", 10, 10, 190);
+			CtrlHelper.AddFlatItem(layoutControl1, this.deBeginDate, "开始日期", 210, 10, 200);
+			CtrlHelper.AddFlatItem(layoutControl1, this.deEndDate, "结束日期", 420, 10, 200);
+			CtrlHelper.AddFlatItem(layoutControl1, this.cbbGroup, "统计方式", 630, 10, 190);
+			CtrlHelper.AddFlatItem(layoutControl1, this.btnStat, "统计", 10, 46, 110, 30);
+			CtrlHelper.AddFlatItem(layoutControl1, this.btnExport, "导出", 130, 46, 110, 30);
 
 			this.gcStat.Name = "gcStat";
 			this.gcStat.MainView = this.gvStat;
 			this.gcStat.ViewCollection.AddRange(new BaseView[] { this.gvStat });
 			this.gvStat.Name = "gvStat";
-			AddItem(this.gcStat, "单据统计", 10, 86, 940, 444);
+			CtrlHelper.AddFlatItem(layoutControl1, this.gcStat, "单据统计", 10, 86, 940, 444);
 			this.gcStat.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			this.ClientSize = new Size(960, 540);
