@@ -163,15 +163,15 @@ namespace Avatar {
 		}
 
 		/// <summary>
-		/// 绑定 主从表gc用
+		/// 绑定 主从表gc用（参数两条查询共用）
 		/// </summary>
-		public static void Bind(GridControl gc, StringBuilder sqlMaster, StringBuilder sqlDetail) {
+		public static void Bind(GridControl gc, StringBuilder sqlMaster, StringBuilder sqlDetail, params DbParameter[] parms) {
 			// Both queries must return an "Id" column, because the relation below joins Master.Id
 			// to Detail.Id.
-			DataSet dsMaster = DBHelper.GetDataSet(sqlMaster, "dt");
+			DataSet dsMaster = DBHelper.GetDataSet(sqlMaster.ToString(), parms);
 			dsMaster.Tables[0].TableName = "Master";
 
-			DataSet dsDetail = DBHelper.GetDataSet(sqlDetail, "dt");
+			DataSet dsDetail = DBHelper.GetDataSet(sqlDetail.ToString(), parms);
 			DataTable dtDetail = dsDetail.Tables[0];
 			dtDetail.TableName = "Detail";
 			// A DataTable can belong to only one DataSet, so it must be removed from its own set
@@ -185,23 +185,6 @@ namespace Avatar {
 			dsMaster.Relations.Add(relation);
 			gc.DataSource = dsMaster.Tables["Master"];
 
-			for (int i = 0; i < gc.ViewCollection.Count; i++) {
-				(gc.ViewCollection[i] as GridView).BestFitColumns();
-			}
-		}
-
-		/// <summary>
-		/// 绑定 主从表gc用（带参数，两条查询共用）
-		/// </summary>
-		public static void Bind(GridControl gc, StringBuilder sqlMaster, StringBuilder sqlDetail, params DbParameter[] parms) {
-			DataSet dsMaster = DBHelper.GetDataSet(sqlMaster.ToString(), parms);
-			dsMaster.Tables[0].TableName = "Master";
-			DataTable dtDetail = DBHelper.GetDataTable(sqlDetail.ToString(), parms);
-			dtDetail.DataSet.Tables.Remove(dtDetail);
-			dtDetail.TableName = "Detail";
-			dsMaster.Tables.Add(dtDetail);
-			dsMaster.Relations.Add(new DataRelation("单据明细", dsMaster.Tables["Master"].Columns["Id"], dtDetail.Columns["Id"], false));
-			gc.DataSource = dsMaster.Tables["Master"];
 			for (int i = 0; i < gc.ViewCollection.Count; i++) {
 				(gc.ViewCollection[i] as GridView).BestFitColumns();
 			}
