@@ -172,7 +172,7 @@ namespace Avatar
 		private void txtUserLicense_Click(object sender, EventArgs e)
 		{
 			IDataObject iData = Clipboard.GetDataObject();
-			if (iData.GetDataPresent(DataFormats.Text))
+			if (iData != null && iData.GetDataPresent(DataFormats.Text))
 			{
 				// Full-width dashes become ASCII, so a key is 19 chars: four groups of four with
 				// dashes at 4, 9 and 14, e.g. "ABCD-EFGH-IJKL-MNOP".

@@ -148,7 +148,16 @@ namespace Avatar.Tests
             reg.Show();
             Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{8}$", Get<TextEdit>(reg, "txtMachine").Text);
             Assert.Equal("7", Get<LabelControl>(reg, "lblRemainingTrialDays").Text);
-            Get<TextEdit>(reg, "txtUserLicense").Text = "1234-5678-9ABC-DEF0";
+            // A click in the key box pastes a copied key; with nothing copied it leaves the box as it is.
+            var license = Get<TextEdit>(reg, "txtUserLicense");
+            Action click = () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(license.MaskBox, new object[] { EventArgs.Empty });
+            string before = license.Text;
+            click();
+            Assert.Equal(before, license.Text);
+            Clipboard.SetText("WXYZ-9876-ABCD-4321");
+            click();
+            Assert.Equal("WXYZ-9876-ABCD-4321", license.Text);
+            license.Text = "1234-5678-9ABC-DEF0";
             Assert.False(Get<SimpleButton>(reg, "btnReg").Enabled);
             Assert.True(Get<PictureBox>(reg, "picWrong").Visible);
             var btnReg = reg.GetType().GetMethod("btnReg_Click", BindingFlags.Instance | BindingFlags.NonPublic);
