@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Data.SQLite;
 using System.Text;
 using DevExpress.XtraEditors;
@@ -32,11 +33,14 @@ namespace Avatar
 		}
 
 		/// <summary>
-		/// 刷新开单、批量开单界面的模板菜单
+		/// 刷新开单、批量开单界面的模板菜单；id 的模板仍为当前行（删除后不选中任何模板）
 		/// </summary>
-		private void RefreshTemplate()
+		private void RefreshTemplate(string id = "")
 		{
 			Bind();
+			DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells["Id"].Value) == id);
+			dgv.CurrentCell = row == null ? null : row.Cells["Title"];
+			txtTitle.Text = row == null ? "" : DgvHelper.GetString(dgv, "Title");
 			if (FrmEdit.Instance != null && !FrmEdit.Instance.IsDisposed) FrmEdit.Instance.InitPopupTemplate();
 			if (FrmBatchCreate.Instance != null && !FrmBatchCreate.Instance.IsDisposed) FrmBatchCreate.Instance.InitPopupTemplate();
 		}
@@ -67,13 +71,14 @@ namespace Avatar
 
 		private void AddTemplate(string content)
 		{
+			string id = GuidHelper.NewGuid(false);
 			StringBuilder sql = new StringBuilder();
 			sql.Append(" insert into tb_Template (Id, Title, Content, IsDefault) ");
 			sql.Append(" values (@Id, @Title, @Content, 'False') ");
-			if (DBHelper.Insert(sql, new SQLiteParameter("@Id", GuidHelper.NewGuid(false)), new SQLiteParameter("@Title", txtTitle.Text.Trim()), new SQLiteParameter("@Content", content)))
+			if (DBHelper.Insert(sql, new SQLiteParameter("@Id", id), new SQLiteParameter("@Title", txtTitle.Text.Trim()), new SQLiteParameter("@Content", content)))
 			{
 				lblMsg.Text = "增加成功";
-				RefreshTemplate();
+				RefreshTemplate(id);
 			}
 		}
 
@@ -93,7 +98,7 @@ namespace Avatar
 			if (DBHelper.Update(new StringBuilder(" update tb_Template set Title = @Title where Id = @Id "), new SQLiteParameter("@Title", txtTitle.Text.Trim()), new SQLiteParameter("@Id", DgvHelper.GetString(dgv, "Id"))))
 			{
 				lblMsg.Text = "重命名成功";
-				RefreshTemplate();
+				RefreshTemplate(DgvHelper.GetString(dgv, "Id"));
 			}
 		}
 
@@ -116,7 +121,7 @@ namespace Avatar
 			if (DBHelper.Update(sql, new SQLiteParameter("@Id", DgvHelper.GetString(dgv, "Id"))))
 			{
 				lblMsg.Text = "已设为默认模板";
-				RefreshTemplate();
+				RefreshTemplate(DgvHelper.GetString(dgv, "Id"));
 			}
 		}
 

@@ -186,6 +186,25 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void Template_TheOneActedOnStaysChosen_NoneAfterDelete()
+        {
+            DBHelper.ExecuteSql("insert into tb_Template (Id, Title, Content, IsDefault) values ('t1', 'A1', '<Report Name=\"A1\"/>', 'False'), ('t2', 'B2', '<Report Name=\"B2\"/>', 'False')");
+            var f = Open(new FrmTemplate());
+            ClickRow(f, "Title", "B2");
+            Click(f, "btnDefault");
+            string designed = null;
+            Harness.Answer(() => Click(f, "btnDesign"), DialogResult.Cancel, dlg => { designed = dlg.Controls.OfType<TextBox>().First().Text; dlg.DialogResult = DialogResult.Cancel; });
+            Assert.Contains("B2", designed);
+            Type(f, "txtTitle", "B2R");
+            Click(f, "btnRename");
+            Assert.Equal("B2R", Scalar("select Title from tb_Template where Id = 't2'"));
+            Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
+            Assert.Equal("", Get<TextEdit>(f, "txtTitle").Text);
+            Click(f, "btnDesign");
+            Assert.Equal("请先单击选择模板", Msg(f));
+        }
+
+        [Fact]
         public void Developer_EncryptDecryptAndTools()
         {
             string db = Path.Combine(Harness.Dir, "Data.mdb");
