@@ -21,6 +21,7 @@ namespace Avatar
         /// </summary>
         public static void CleanCurrRow(DataGridView dgv)
         {
+            dgv.EndEdit();
             for (int i = 0; i < dgv.ColumnCount; i++)
                 dgv.Rows[dgv.CurrentRow.Index].Cells[i].Value = "";
         }
@@ -30,6 +31,7 @@ namespace Avatar
         /// </summary>
         public static void CleanAllRow(DataGridView dgv)
         {
+            dgv.EndEdit();
             for (int i = 0; i < dgv.RowCount; i++)
             {
                 for (int j = 0; j < dgv.ColumnCount; j++)

@@ -352,10 +352,11 @@ namespace Avatar
                 Customer.CustomerPhone = DgvHelper.GetString(dgvMain, i, "CustomerPhone");
                 Customer.CustomerAddress = DgvHelper.GetString(dgvMain, i, "CustomerAddress");
 
-                // The first customer row takes its number from ReceiptNoHelper.GetReceiptNo().
-                // Every later row builds its own number by stepping the shared ReceiptNo counter
-                // below, so each receipt in one batch gets a distinct number.
-                if (i == 0)
+                // The first customer row handled (no Id collected yet), whatever its grid index,
+                // takes its number from ReceiptNoHelper.GetReceiptNo(). Every later row builds its
+                // own number by stepping the shared ReceiptNo counter below, so each receipt in one
+                // batch gets a distinct number.
+                if (ids == "")
                 {
                     ReceiptMain.ReceiptNo = ReceiptNoHelper.GetReceiptNo();
                 }

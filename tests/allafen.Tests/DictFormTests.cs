@@ -179,6 +179,23 @@ namespace Avatar.Tests
                 Assert.Equal(new[] { "铅笔", "本子" }, DBHelper.GetDataTable("select GoodsName from tb_ReceiptDetail where Id='" + r["Id"] + "' order by [Index]").Rows.Cast<DataRow>().Select(d => d[0].ToString()));
         }
 
+        [Fact]
+        public void BatchCreate_CustomersBelowAnEmptyFirstRow_TakeNumbersNotYetUsed()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            void Save(params int[] rows)
+            {
+                DgvHelper.CleanAllRow(batch.dgvMain);
+                foreach (int r in rows) { batch.dgvMain.Rows[r].Cells["CustomerName"].Value = "客户" + r; batch.dgvMain.Rows[r].Cells["Total"].Value = 5m; }
+                Assert.Contains("保存成功，可在【开单记录】界面继续打印", Press(batch, "btnAdd"));
+            }
+            Save(1, 2);
+            Save(0, 1);
+            var numbers = DBHelper.GetDataTable("select ReceiptNo from tb_ReceiptMain").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+            numbers.Add(ReceiptNoHelper.GetReceiptNo());
+            Assert.Equal(5, numbers.Distinct().Count());
+        }
+
         /// <summary>Chooses file in the program's open-file dialog as a user does: types its name and presses the open button.</summary>
         static void ChooseFile(Form dialog, string file)
         {

@@ -209,13 +209,19 @@ namespace Avatar.Tests
             // Clearing the amounts lets the line arithmetic write a 0 subtotal back into the current row.
             Assert.All(dgv.Rows[0].Cells.Cast<DataGridViewCell>(), c => Assert.Contains(Convert.ToString(c.Value), new[] { "", "0" }));
 
+            // The right-clicked cell is being edited again when the menu clears it; a cleared cell stays empty.
             Type(dgv, 0, "GoodsName", "铅笔"); Type(dgv, 1, "GoodsName", "本子");
             dgv.CurrentCell = dgv.Rows[0].Cells["GoodsName"];
+            dgv.BeginEdit(true);
             RightClick("GoodsName", 0);
             Pick(Field<PopupMenu>(edit, "pmDetail"), i => i.Caption == "清空选中明细");
+            dgv.EndEdit();
             Assert.Equal(new[] { "", "本子" }, new[] { 0, 1 }.Select(r => Convert.ToString(dgv.Rows[r].Cells["GoodsName"].Value)));
+            dgv.CurrentCell = dgv.Rows[1].Cells["GoodsName"];
+            dgv.BeginEdit(true);
             RightClick("GoodsName", 1);
             Pick(Field<PopupMenu>(edit, "pmDetail"), i => i.Caption == "清空全部明细");
+            dgv.EndEdit();
             Assert.Equal("", Convert.ToString(dgv.Rows[1].Cells["GoodsName"].Value));
         }
 
