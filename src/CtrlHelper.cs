@@ -103,30 +103,25 @@ namespace Avatar
         {
             if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
             {
-                (sender as TextEdit).Text = "";
                 e.Handled = true;
             }
             if (e.KeyChar == '-')
             {
                 if ((sender as TextEdit).Text != "")
                 {
-                    (sender as TextEdit).Text = "";
                     e.Handled = true;
                 }
             }
             if (e.KeyChar == '.' && (sender as TextEdit).Text.IndexOf('.') != -1)
             {
-                (sender as TextEdit).Text = "";
                 e.Handled = true;
             }
             if ((e.KeyChar == '.') && ((sender as TextEdit).Text == ""))
             {
-                (sender as TextEdit).Text = "";
                 e.Handled = true;
             }
             if (((sender as TextEdit).Text == "-") && (e.KeyChar == '.'))
             {
-                (sender as TextEdit).Text = "";
                 e.Handled = true;
             }
         }
@@ -138,30 +133,25 @@ namespace Avatar
         {
             if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
             {
-                (sender as ComboBoxEdit).Text = "";
                 e.Handled = true;
             }
             if (e.KeyChar == '-')
             {
                 if ((sender as ComboBoxEdit).Text != "")
                 {
-                    (sender as ComboBoxEdit).Text = "";
                     e.Handled = true;
                 }
             }
             if (e.KeyChar == '.' && (sender as ComboBoxEdit).Text.IndexOf('.') != -1)
             {
-                (sender as ComboBoxEdit).Text = "";
                 e.Handled = true;
             }
             if ((e.KeyChar == '.') && ((sender as ComboBoxEdit).Text == ""))
             {
-                (sender as ComboBoxEdit).Text = "";
                 e.Handled = true;
             }
             if (((sender as ComboBoxEdit).Text == "-") && (e.KeyChar == '.'))
             {
-                (sender as ComboBoxEdit).Text = "";
                 e.Handled = true;
             }
         }
@@ -177,7 +167,7 @@ namespace Avatar
             // 缩小
             while (true)
             {
-                Size textSize = TextRenderer.MeasureText(label.Text, new Font(label.Font.FontFamily, label.Font.Size, label.Font.Style));
+                Size textSize = TextRenderer.MeasureText(label.Text, label.Font);
                 if (textSize.Width <= label.Width && textSize.Height <= label.Height)
                     break;
 
@@ -188,12 +178,15 @@ namespace Avatar
             }
 
             // 放大
-            while (label.Width > TextRenderer.MeasureText(label.Text, new Font(label.Font.FontFamily, label.Font.Size, label.Font.Style)).Width)
+            while (label.Text.Length > 0 && label.Width > TextRenderer.MeasureText(label.Text, label.Font).Width)
             {
                 var newFont = new Font(label.Font.FontFamily, label.Font.Size + stepSize, label.Font.Style);
                 var newTextSize = TextRenderer.MeasureText(label.Text, newFont);
                 if (newTextSize.Width > label.Width || newTextSize.Height > label.Height)
+                {
+                    newFont.Dispose();
                     return;
+                }
 
                 label.Font = newFont;
             }

@@ -265,7 +265,8 @@ namespace Avatar
             strSql.Append(" where  type = 'table'         ");
             strSql.Append(" and    name = @tbName");
             if (Exists(strSql, new SQLiteParameter("@tbName", tbName))) return false;
-            return Insert(sqlCreate);
+            Insert(sqlCreate);
+            return Exists(strSql, new SQLiteParameter("@tbName", tbName));
         }
 
         //创建列
@@ -397,12 +398,11 @@ namespace Avatar
         public static bool Exists(string tableName, string fieldName, string fieldValue)
         {
             if (fieldValue == null || fieldValue.Length == 0) return true;
-            if (fieldValue.IndexOf("''") == -1)  fieldValue = "'" + fieldValue + "'";
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" select count(*) ");
             strSql.Append(" from   " + tableName);
-            strSql.Append(" where  " + fieldName + "=" + fieldValue);
-            object obj = GetSingle(strSql.ToString());
+            strSql.Append(" where  " + fieldName + "=@fieldValue");
+            object obj = GetSingle(strSql.ToString(), new SQLiteParameter("@fieldValue", fieldValue));
             if (Object.Equals(obj, null) || Object.Equals(obj, System.DBNull.Value))
             {
                 return false;
@@ -487,6 +487,7 @@ namespace Avatar
             {
                 using (DbCommand cmd = MyCreateCommand(conn, null))
                 {
+                    if (cmd == null) return false;
                     cmd.Connection = conn;
                     //3.6 开启事务
                     DbTransaction tran = conn.BeginTransaction();
@@ -596,44 +597,40 @@ namespace Avatar
         //根据语句及数据库连接串return查询的结果集
         public static DbDataReader ExecuteReader(string sql)
         {
-            using (DbConnection conn = MyCreateConnection())
+            //连接留给读取器，读取器关闭时一并关闭
+            DbConnection conn = MyCreateConnection();
+            DbCommand cmd = MyCreateCommand(conn, sql, false);
+            try
             {
-                using (DbCommand cmd = MyCreateCommand(conn, sql, false))
-                {
-                    try
-                    {
-                        DbDataReader rdr = cmd.ExecuteReader();
-                        return rdr;
-                    }
-                    catch (DbException e)
-                    {
-                        MB.Excp(e);
-                        ChangeDeveloperConfig(e);
-                        return null;
-                    }
-                }
+                DbDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return rdr;
+            }
+            catch (DbException e)
+            {
+                conn.Dispose();
+                MB.Excp(e);
+                ChangeDeveloperConfig(e);
+                return null;
             }
         }
 
         //根据语句及数据库连接串以及参数return查询的结果集【带参数】
         public static DbDataReader ExecuteReader(string sql,params DbParameter[] parms)
         {
-            using (DbConnection conn = MyCreateConnection())
+            //连接留给读取器，读取器关闭时一并关闭
+            DbConnection conn = MyCreateConnection();
+            DbCommand cmd = MyCreateCommand(conn, sql, parms, false);
+            try
             {
-                using (DbCommand cmd = MyCreateCommand(conn, sql, parms, false))
-                {
-                    try
-                    {
-                        DbDataReader rdr = cmd.ExecuteReader();
-                        return rdr;
-                    }
-                    catch (DbException e)
-                    {
-                        MB.Excp(e);
-                        ChangeDeveloperConfig(e);
-                        return null;
-                    }
-                }
+                DbDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return rdr;
+            }
+            catch (DbException e)
+            {
+                conn.Dispose();
+                MB.Excp(e);
+                ChangeDeveloperConfig(e);
+                return null;
             }
         }
 

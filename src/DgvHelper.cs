@@ -97,8 +97,7 @@ namespace Avatar
                 strLine = "";
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
-                    // Column 0 is written without the line-break and tab replacement that columns
-                    // 1 and up receive.
+                    // Column 0 gets the same line-break and tab replacement as the columns after it.
                     if (dgv.Columns[0].Visible)
                     {
                         // A null cell becomes a single space so the field is still present and
@@ -106,7 +105,7 @@ namespace Avatar
                         if (dgv.Rows[i].Cells[0].Value == null)
                             strLine = strLine + " " + Convert.ToChar(9);
                         else
-                            strLine = strLine + dgv.Rows[i].Cells[0].Value.ToString() + Convert.ToChar(9);
+                            strLine = strLine + dgv.Rows[i].Cells[0].Value.ToString().Replace("\r\n", " ").Replace("\t", " ") + Convert.ToChar(9);
                     }
                     for (int j = 1; j < dgv.Columns.Count; j++)
                     {
@@ -196,7 +195,7 @@ namespace Avatar
             dgv.AllowUserToResizeRows = false;
 
             dgv.EnableHeadersVisualStyles = false;
-            dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            if (isFullRowSelect) dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
             // Each call adds another RowPostPaint handler, so calling Setting twice on one grid
             // draws the numbers twice.
@@ -650,6 +649,7 @@ namespace Avatar
                 float headerX = e.RowBounds.Location.X + 20;
                 float headerY = e.RowBounds.Location.Y + 4;
                 e.Graphics.DrawString(rowIdx, font, brush, headerX, headerY);
+                brush.Dispose();
             }
             catch (Exception ex)
             {

@@ -263,9 +263,9 @@ namespace Avatar {
 		/// <param name="col">列</param>
 		/// <returns>焦点行Id</returns>
 		public static decimal GetDecimal(GridView gv, int row, int col) {
-			// A "0" prefix turns a null or empty cell into "0"; "12.5" becomes "012.5" = 12.5. A
-			// negative value such as "-3" becomes "0-3" and fails to convert.
-			return Convert.ToDecimal("0" + gv.GetRowCellValue(row, gv.Columns[col])?.ToString());
+			// A null or empty cell gives 0.
+			string value = gv.GetRowCellValue(row, gv.Columns[col])?.ToString();
+			return string.IsNullOrWhiteSpace(value) ? 0 : Convert.ToDecimal(value);
 		}
 
 		/// <summary>

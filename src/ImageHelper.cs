@@ -69,8 +69,9 @@ namespace Avatar {
 			} else if (imageFormat.Equals(ImageFormat.Gif)) {
 				file += ".gif";
 			} else if (imageFormat.Equals(ImageFormat.Icon)) {
-				file += ".icon";
+				file += ".ico";
 			}
+			image.Dispose();
 
 			FileInfo fi = new FileInfo(file);
 			// Makes sure the target folder exists before writing.
@@ -95,6 +96,7 @@ namespace Avatar {
 				// FromFile keeps the picked file locked for as long as the image is in use.
 				pe.Image = Image.FromFile(fileDialog.FileName);
 			}
+			fileDialog.Dispose();
 		}
 
 		/// <summary>
@@ -111,6 +113,7 @@ namespace Avatar {
 			if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				pb.Image = Image.FromFile(fileDialog.FileName);
 			}
+			fileDialog.Dispose();
 		}
 	}
 }

@@ -178,6 +178,8 @@ namespace Avatar {
 		/// </summary>
 		/// <param name="myFile"></param>
 		public static void ClearAllSection(string myFile = null) {
+			foreach (string section in GetAllSections(myFile))
+				ClearSection(section, myFile);
 			if (string.IsNullOrEmpty(myFile))
 				WriteString(null, null, null, DefaultFile);
 			else

@@ -38,10 +38,10 @@ namespace Avatar {
 			if (!Directory.Exists(filePath))
 				Directory.CreateDirectory(filePath);
 
-			// Uses full-width colons, since ':' is not allowed in Windows file names; each call
-			// writes a new file, named to the millisecond.
+			// Uses full-width colons, since ':' is not allowed in Windows file names; each file is
+			// named to the millisecond, and calls within the same millisecond append to it.
 			filePath = filePath + "\\" + DateTime.Now.ToString("yyyy-MM-dd_HH：mm：ss.fff") + ".txt";
-			StreamWriter _logWriter = new StreamWriter(filePath);
+			StreamWriter _logWriter = new StreamWriter(filePath, true);
 			_logWriter.WriteLine(str);
 			_logWriter.Close();
 		}

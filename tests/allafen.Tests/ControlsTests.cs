@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -45,6 +48,43 @@ namespace Avatar.Tests
             CtrlHelper.InitDateEditStyle(de);
             Assert.True(Math.Abs((DateTime.Now - de.DateTime).TotalSeconds) < 5);
             Assert.Equal(de.DateTime.ToString("yyyy-MM-dd HH:mm:ss"), de.Text);
+        }
+
+        [Fact]
+        public void NumberFieldRejectsOtherKeysAndKeepsItsText()
+        {
+            var f = new FrmReceiptNo();
+            f.Show();
+            var txt = (TextEdit)f.Controls.Find("txtNumLong", true)[0];
+            var keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char key in "a-.")
+            {
+                txt.Text = key == '.' ? "1.5" : "12";
+                var e = new KeyPressEventArgs(key);
+                keyPress.Invoke(txt, new object[] { e });
+                Assert.True(e.Handled);
+                Assert.Equal(key == '.' ? "1.5" : "12", txt.Text);
+            }
+        }
+
+        [Fact]
+        public void AutoSizeLabelReturnsForAnEmptyLabel()
+        {
+            var label = new LabelControl { Text = "", Width = 100, Height = 20 };
+            var t = new Thread(() => CtrlHelper.AutoSizeLabelColtrol(label)) { IsBackground = true };
+            t.Start();
+            Assert.True(t.Join(10000));
+        }
+
+        [Fact]
+        public void LogKeepsEveryEntry()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory + "Log";
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            for (int i = 0; i < 50; i++) MB.Log("entry " + i);
+            int kept = Directory.GetFiles(dir).SelectMany(File.ReadAllLines).Count(l => l.StartsWith("entry "));
+            Directory.Delete(dir, true);
+            Assert.Equal(50, kept);
         }
 
         [Fact]

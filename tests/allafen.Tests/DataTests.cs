@@ -31,6 +31,32 @@ namespace Avatar.Tests
             Assert.True(DBHelper.Exists("select count(*) from tb_Customer where CustomerName = @n", new SQLiteParameter("@n", "O'Brien")));
             Assert.True(DBHelper.Exists("tb_Customer", "CustomerNo", "C1"));
             Assert.False(DBHelper.Exists("tb_Customer", "CustomerNo", "C2"));
+            bool quoted = false;
+            Assert.Empty(Harness.Answer(() => quoted = DBHelper.Exists("tb_Customer", "CustomerName", "O'Brien")));
+            Assert.True(quoted);
+        }
+
+        [Fact]
+        public void ReadersStayOpenForTheCaller()
+        {
+            using (var rdr = DBHelper.ExecuteReader("select Username from tb_User"))
+            {
+                Assert.True(rdr.Read());
+                Assert.Equal("admin", rdr.GetString(0));
+            }
+            using (var rdr = DBHelper.ExecuteReader("select Username from tb_User where Power = @p", new SQLiteParameter("@p", "管理员")))
+            {
+                Assert.True(rdr.Read());
+                Assert.Equal("admin", rdr.GetString(0));
+            }
+        }
+
+        [Fact]
+        public void MoveDownLeavesTheLastRowLast()
+        {
+            DBHelper.MoveDown("tb_Status", "Sort", "'00000000-0000-0000-0000-0000000000b5'", "5");
+            Assert.Equal(5L, DBHelper.GetDataTable("select Sort from tb_Status where Content = '批量开单'").Rows[0][0]);
+            Assert.Equal(4L, DBHelper.GetDataTable("select Sort from tb_Status where Content = '已完成'").Rows[0][0]);
         }
 
         [Fact]

@@ -49,6 +49,20 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void CellDecimalsReadNegativeAndEmptyValues()
+        {
+            var dt = new System.Data.DataTable();
+            dt.Columns.Add("Price");
+            dt.Rows.Add("-3.5");
+            dt.Rows.Add("");
+            var gv = new GridView();
+            var gc = new GridControl { MainView = gv, DataSource = dt };
+            Show(gc);
+            Assert.Equal(-3.5m, GcHelper.GetDecimal(gv, 0, 0));
+            Assert.Equal(0m, GcHelper.GetDecimal(gv, 1, 0));
+        }
+
+        [Fact]
         public void CustomerLookupFillsFromItsRowFiltersWhileTypingAndKeepsNewNumbers()
         {
             DBHelper.ExecuteSql("delete from tb_Customer");

@@ -36,6 +36,8 @@ namespace Avatar.Tests
             Assert.Equal(new[] { "k2" }, IniHelper.GetAllKeys("A", file));
             IniHelper.ClearSection("B", file);
             Assert.Equal(new[] { "A" }, IniHelper.GetAllSections(file));
+            IniHelper.ClearAllSection(file);
+            Assert.Empty(IniHelper.GetAllSections(file));
         }
 
         [Fact]
