@@ -133,6 +133,22 @@ namespace Avatar
 		#region btnDelete_Click
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
+			//选中的行包含全部有效管理员帐号，禁止删除
+			int i = 0, k = 0;
+			for (int j = 0; j < dgv.RowCount; j++)
+			{
+				if (dgv.Rows[j].Cells["Power"].Value.ToString() == "管理员" && dgv.Rows[j].Cells["Status"].Value.ToString() == "有效")
+				{
+					i++;
+					if (dgv.Rows[j].Selected) k++;
+				}
+			}
+			if (k > 0 && k == i)
+			{
+				lblMsg.Text = lblTips.Text;
+				return;
+			}
+
 			if (!MB.Ask($"即将删除 {dgv.SelectedRows.Count} 个用户，是否继续删除？")) return;
 
 			StringBuilder sql = new StringBuilder();
