@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using System.Data.SQLite;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
@@ -168,6 +169,12 @@ namespace Avatar
 		{
 			if (!GetContent())
 				return;
+			if (DBHelper.Exists(" select count(*) from tb_User where Username = @Username and Id <> @Id ",
+				new SQLiteParameter("@Username", User.Username), new SQLiteParameter("@Id", User.Id)))
+			{
+				lblMsg.Text = string.Format("帐号已存在: {0}", User.Username);
+				return;
+			}
 			StringBuilder sql = new StringBuilder();
 			sql.Append(" update tb_User set ");
 			sql.Append(" [Username] ='" + EscapeSql(User.Username) + "',");

@@ -82,6 +82,20 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void Users_ModifyToAnotherAccountsNameRefused()
+        {
+            var f = Open(new FrmUser());
+            Type(f, "txtUsername", "zhang"); Type(f, "txtNewPassword", "1"); Type(f, "txtConfPassword", "1");
+            Get<ComboBoxEdit>(f, "cbbPower").Text = "普通用户";
+            Click(f, "btnAdd");
+            ClickRow(f, "Username", "zhang");
+            Type(f, "txtUsername", "admin");
+            Click(f, "btnModify");
+            Assert.Equal("帐号已存在: admin", Msg(f));
+            Assert.Equal(1L, Scalar("select count(*) from tb_User where Username = 'admin'"));
+        }
+
+        [Fact]
         public void EditPassword_WrongThenRightOldPassword()
         {
             CurrentUser.Id = (string)Scalar("select Id from tb_User where Username = 'admin'");
