@@ -401,12 +401,13 @@ namespace Avatar
                 ReceiptMain.MainRemark = DgvHelper.GetString(dgvMain, i, "MainRemark");
 
                 ReceiptMain.Total = DgvHelper.GetDecimal(dgvMain, i, "Total");
-                // This uses break, not continue, so rows after a zero total are never processed.
-                // Receipts already appended to strSQL are still saved by the block after the loop.
+                // A zero total stops the whole batch: nothing is saved, not even the receipts of
+                // the rows above, and no earlier save's flag lets a print go on.
                 if (ReceiptMain.Total <= 0)
                 {
                     MT.Error("合计金额不能小于或等于 0 ，\n\n 填写下面的单据明细会自动计算出合计金额！");
-                    break;
+                    ALLHelper.IsSaveSuccess = false;
+                    return;
                 }
 
                 // The amount in capital figures and the per-position digits are computed here and

@@ -196,6 +196,16 @@ namespace Avatar.Tests
             Assert.Equal(5, numbers.Distinct().Count());
         }
 
+        [Fact]
+        public void BatchCreate_ALaterCustomerWithAZeroTotal_SavesNoReceipt()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            batch.dgvMain.Rows[0].Cells["CustomerName"].Value = "李四"; batch.dgvMain.Rows[0].Cells["Total"].Value = 5m;
+            batch.dgvMain.Rows[1].Cells["CustomerName"].Value = "王五"; batch.dgvMain.Rows[1].Cells["Total"].Value = 0m;
+            Assert.Contains(Press(batch, "btnAdd"), t => t.StartsWith("合计金额不能小于或等于 0"));
+            Assert.Equal(0, Count("select count(*) from tb_ReceiptMain"));
+        }
+
         /// <summary>Chooses file in the program's open-file dialog as a user does: types its name and presses the open button.</summary>
         static void ChooseFile(Form dialog, string file)
         {
