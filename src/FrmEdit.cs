@@ -1517,9 +1517,10 @@ namespace Avatar
         private void dgvDetail_KeyDown(object sender, KeyEventArgs e)
         {
             //回车：
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && dgvGoods.Visible)
             {
-                // Enter copies the selected goods row into the current detail row.
+                // Enter copies the selected goods row into the current detail row while the goods
+                // list shows.
                 GetGoodsCurrRowValue();   //从 货品列表 获取当前行的数据
             }
 

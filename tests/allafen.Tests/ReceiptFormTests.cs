@@ -226,6 +226,20 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void EnterInADetailCell_TakesTheGoodsListsRowOnlyWhileTheListShows()
+        {
+            DBHelper.ExecuteSql("insert into tb_Goods (Id, GoodsNo, GoodsName, GoodsPrice) values ('g1','G001','本子',4)");
+            var dgv = edit.dgvDetail;
+            Type(dgv, 0, "GoodsName", "铅笔"); Type(dgv, 0, "GoodsPrice", "2"); Type(dgv, 0, "Num", "3");
+            Click(edit, "dgvDetail_KeyDown", dgv, new KeyEventArgs(Keys.Return));
+            Assert.Equal(new[] { "铅笔", "3" }, new[] { "GoodsName", "Num" }.Select(c => Convert.ToString(dgv.Rows[0].Cells[c].Value)));
+            dgv.CurrentCell = dgv.Rows[1].Cells["GoodsNo"];
+            Click(edit, "dgvDetail_CellClick", dgv, new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, 1));
+            Click(edit, "dgvDetail_KeyDown", dgv, new KeyEventArgs(Keys.Return));
+            Assert.Equal("本子", Convert.ToString(dgv.Rows[1].Cells["GoodsName"].Value));
+        }
+
+        [Fact]
         public void HeaderMenuHidesAColumnAndSavesIt_DateDoubleClickTogglesTheClock()
         {
             RightClick("GoodsSpec", -1);
