@@ -300,10 +300,10 @@ namespace Avatar
                 ReceiptMain.Total += ReceiptDetail.SubTotal;
                 ReceiptMain.ActualTotal += ReceiptDetail.ActualSubTotal;
 
-                // A cell is written only when its subtotal is above zero; otherwise the cell keeps
-                // whatever it held before.
-                if (ReceiptDetail.SubTotal > 0) dgvDetail.Rows[i].Cells["SubTotal"].Value = ReceiptDetail.SubTotal;
-                if (ReceiptDetail.ActualSubTotal > 0) dgvDetail.Rows[i].Cells["ActualSubTotal"].Value = ReceiptDetail.ActualSubTotal;
+                // The cells always take the subtotals just computed; a zero subtotal empties its
+                // cell, so a blank row stays blank and a line cleared to zero keeps no old amount.
+                dgvDetail.Rows[i].Cells["SubTotal"].Value = ReceiptDetail.SubTotal != 0 ? (object)ReceiptDetail.SubTotal : "";
+                dgvDetail.Rows[i].Cells["ActualSubTotal"].Value = ReceiptDetail.ActualSubTotal != 0 ? (object)ReceiptDetail.ActualSubTotal : "";
             }
 
             for (int i = 0; i < dgvMain.RowCount; i++)

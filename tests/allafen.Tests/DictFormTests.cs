@@ -206,6 +206,20 @@ namespace Avatar.Tests
             Assert.Equal(0, Count("select count(*) from tb_ReceiptMain"));
         }
 
+        [Fact]
+        public void BatchCreate_ALineWhoseQuantityBecomesZero_IsSavedWithAZeroSubtotal()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            var lines = batch.dgvDetail.Rows;
+            batch.dgvMain.Rows[0].Cells["CustomerName"].Value = "李四";
+            lines[0].Cells["GoodsName"].Value = "铅笔"; lines[0].Cells["Discount"].Value = "10"; lines[0].Cells["GoodsPrice"].Value = "2"; lines[0].Cells["Num"].Value = "3";
+            lines[1].Cells["GoodsName"].Value = "本子"; lines[1].Cells["Discount"].Value = "10"; lines[1].Cells["GoodsPrice"].Value = "4"; lines[1].Cells["Num"].Value = "1";
+            lines[1].Cells["Num"].Value = "0";
+            Assert.Contains("保存成功，可在【开单记录】界面继续打印", Press(batch, "btnAdd"));
+            Assert.Equal(6m, Convert.ToDecimal(DBHelper.GetDataTable("select Total from tb_ReceiptMain").Rows[0][0]));
+            Assert.Equal(0m, Convert.ToDecimal(DBHelper.GetDataTable("select SubTotal from tb_ReceiptDetail where GoodsName = '本子'").Rows[0][0]));
+        }
+
         /// <summary>Chooses file in the program's open-file dialog as a user does: types its name and presses the open button.</summary>
         static void ChooseFile(Form dialog, string file)
         {
