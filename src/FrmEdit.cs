@@ -34,6 +34,12 @@ namespace Avatar
         /// </summary>
         public static FrmEdit Instance;
 
+        /// <summary>
+        /// The goods lookup on the detail grid's editing text box. The grid reuses one box for every
+        /// text cell, so the lookup is taken off before each cell edit and put back only for GoodsNo.
+        /// </summary>
+        EventHandler goodsNoTextChanged;
+
         #endregion
 
         #region 初始化
@@ -1498,12 +1504,13 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string fileName = dgvDetail.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= goodsNoTextChanged;
                 if (fileName == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
 
                     //动态绑定数据到 dgvGoods
-                    tb.TextChanged += new EventHandler((sender1, e1) =>
+                    tb.TextChanged += goodsNoTextChanged = new EventHandler((sender1, e1) =>
                     {
                         InitPopupGoods((sender1 as TextBox).Text);
                     });

@@ -240,6 +240,26 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void TheGoodsLookupLeavesTheReusedEditingBox_WhenAnotherCellIsEdited()
+        {
+            DBHelper.ExecuteSql("insert into tb_Goods (Id, GoodsNo, GoodsName) values ('g1','G001','铅笔'), ('g2','G002','本子')");
+            var dgv = edit.dgvDetail;
+            var goods = Field<DataGridView>(edit, "dgvGoods");
+            // The .NET grid hands one editing box to every text cell it edits (Mono's makes a new one each time).
+            var box = new DataGridViewTextBoxEditingControl();
+            void Edit(string col, string text)
+            {
+                dgv.CurrentCell = dgv.Rows[0].Cells[col];
+                Click(edit, "dgvDetail_EditingControlShowing", dgv, new DataGridViewEditingControlShowingEventArgs(box, new DataGridViewCellStyle()));
+                box.Text = text;
+            }
+            Edit("GoodsNo", "G00");
+            Assert.Equal(2, goods.RowCount);
+            Edit("GoodsName", "铅笔");
+            Assert.Equal(2, goods.RowCount);
+        }
+
+        [Fact]
         public void HeaderMenuHidesAColumnAndSavesIt_DateDoubleClickTogglesTheClock()
         {
             RightClick("GoodsSpec", -1);
