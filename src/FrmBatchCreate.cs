@@ -16,6 +16,12 @@ namespace Avatar
         /// </summary>
         public static FrmBatchCreate Instance;
 
+        /// <summary>
+        /// The lookups on the two grids' editing text boxes. Each grid reuses one box for every text
+        /// cell, so a lookup is taken off before each cell edit and put back only for its columns.
+        /// </summary>
+        private EventHandler mainTextChanged, detailTextChanged;
+
         public FrmBatchCreate()
         {
             Instance = this;
@@ -815,23 +821,24 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string colCell = dgvMain.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= mainTextChanged;
 
                 if (colCell == "CustomerNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the customer number cell requeries the customer lookup
                     // with the typed text.
-                    tb.TextChanged += (sender1, e1) => InitPopupCustomer((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupCustomer((sender1 as TextBox).Text);
                 }
                 if (colCell == "Paytype")
                 {
                     TextBox tb = e.Control as TextBox;
-                    tb.TextChanged += (sender1, e1) => InitPopupPaytype((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupPaytype((sender1 as TextBox).Text);
                 }
                 if (colCell == "Approve" || colCell == "Accountant" || colCell == "Cashier")
                 {
                     TextBox tb = e.Control as TextBox;
-                    tb.TextChanged += (sender1, e1) => InitPopupUser((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupUser((sender1 as TextBox).Text);
                 }
             }
         }
@@ -924,13 +931,14 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string colCell = dgvDetail.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= detailTextChanged;
 
                 if (colCell == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the goods number cell requeries the goods lookup with the
                     // typed text.
-                    tb.TextChanged += (sender1, e1) => InitPopupGoods((sender1 as TextBox).Text);
+                    tb.TextChanged += detailTextChanged = (sender1, e1) => InitPopupGoods((sender1 as TextBox).Text);
                 }
             }
         }

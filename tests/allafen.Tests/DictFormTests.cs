@@ -220,6 +220,28 @@ namespace Avatar.Tests
             Assert.Equal(0m, Convert.ToDecimal(DBHelper.GetDataTable("select SubTotal from tb_ReceiptDetail where GoodsName = '本子'").Rows[0][0]));
         }
 
+        [Fact]
+        public void BatchCreate_ALookupLeavesTheReusedEditingBox_WhenAnotherCellIsEdited()
+        {
+            DBHelper.ExecuteSql("insert into tb_Customer (Id, CustomerNo, CustomerName) values ('c1','K001','李四'), ('c2','K002','王五')");
+            DBHelper.ExecuteSql("insert into tb_Goods (Id, GoodsNo, GoodsName) values ('g1','G001','铅笔'), ('g2','G002','本子')");
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            // The .NET grid hands one editing box to every text cell it edits (Mono's makes a new one each time).
+            void Edit(DataGridView dgv, TextBox box, string col, string text)
+            {
+                dgv.CurrentCell = dgv.Rows[0].Cells[col];
+                Invoke(batch, dgv.Name + "_EditingControlShowing", dgv, new DataGridViewEditingControlShowingEventArgs(box, new DataGridViewCellStyle()));
+                box.Text = text;
+            }
+            TextBox mainBox = new DataGridViewTextBoxEditingControl(), detailBox = new DataGridViewTextBoxEditingControl();
+            Edit(batch.dgvMain, mainBox, "CustomerNo", "K00");
+            Edit(batch.dgvMain, mainBox, "CustomerName", "李四");
+            Assert.Equal(2, ((DataGridView)Field(batch, "dgvCustomer")).RowCount);
+            Edit(batch.dgvDetail, detailBox, "GoodsNo", "G00");
+            Edit(batch.dgvDetail, detailBox, "GoodsName", "铅笔");
+            Assert.Equal(2, ((DataGridView)Field(batch, "dgvGoods")).RowCount);
+        }
+
         /// <summary>Chooses file in the program's open-file dialog as a user does: types its name and presses the open button.</summary>
         static void ChooseFile(Form dialog, string file)
         {
