@@ -29,6 +29,7 @@ namespace Avatar
 				runLogin = false;
 				FrmLogin frmLogin = new FrmLogin();
 				frmLogin.ShowDialog();
+				frmLogin.Dispose();
 				if (frmLogin.DialogResult == DialogResult.OK)
 				{
 					FrmMain fMain = new FrmMain();
