@@ -271,6 +271,7 @@ namespace Avatar
             this.txtPrepay.TabIndex = 59;
             this.txtPrepay.EditValueChanged += new System.EventHandler(this.txtPrepay_EditValueChanged);
             this.txtPrepay.Click += new System.EventHandler(this.txtPrepay_Click);
+            this.txtPrepay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPrepay_KeyPress);
             // 
             // cbbCustomerNo
             // 
