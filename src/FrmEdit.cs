@@ -1236,7 +1236,10 @@ namespace Avatar
         {
             //获取 主单
             if (!GetMainContent())
+            {
+                ALLHelper.IsSaveSuccess = false;
                 return;
+            }
 
             //初始化 ID
             ReceiptMain.Id = btnEdit.Tag.ToString();
