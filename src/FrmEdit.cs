@@ -522,8 +522,9 @@ namespace Avatar
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MT.Error("FrmEdit.GetMainContent: \n" + ex.Message);
                 return false;
             }
         }
