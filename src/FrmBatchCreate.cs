@@ -16,6 +16,12 @@ namespace Avatar
         /// </summary>
         public static FrmBatchCreate Instance;
 
+        /// <summary>
+        /// The lookups on the two grids' editing text boxes. Each grid reuses one box for every text
+        /// cell, so a lookup is taken off before each cell edit and put back only for its columns.
+        /// </summary>
+        private EventHandler mainTextChanged, detailTextChanged;
+
         public FrmBatchCreate()
         {
             Instance = this;
@@ -300,10 +306,10 @@ namespace Avatar
                 ReceiptMain.Total += ReceiptDetail.SubTotal;
                 ReceiptMain.ActualTotal += ReceiptDetail.ActualSubTotal;
 
-                // A cell is written only when its subtotal is above zero; otherwise the cell keeps
-                // whatever it held before.
-                if (ReceiptDetail.SubTotal > 0) dgvDetail.Rows[i].Cells["SubTotal"].Value = ReceiptDetail.SubTotal;
-                if (ReceiptDetail.ActualSubTotal > 0) dgvDetail.Rows[i].Cells["ActualSubTotal"].Value = ReceiptDetail.ActualSubTotal;
+                // The cells always take the subtotals just computed; a zero subtotal empties its
+                // cell, so a blank row stays blank and a line cleared to zero keeps no old amount.
+                dgvDetail.Rows[i].Cells["SubTotal"].Value = ReceiptDetail.SubTotal != 0 ? (object)ReceiptDetail.SubTotal : "";
+                dgvDetail.Rows[i].Cells["ActualSubTotal"].Value = ReceiptDetail.ActualSubTotal != 0 ? (object)ReceiptDetail.ActualSubTotal : "";
             }
 
             for (int i = 0; i < dgvMain.RowCount; i++)
@@ -401,12 +407,13 @@ namespace Avatar
                 ReceiptMain.MainRemark = DgvHelper.GetString(dgvMain, i, "MainRemark");
 
                 ReceiptMain.Total = DgvHelper.GetDecimal(dgvMain, i, "Total");
-                // This uses break, not continue, so rows after a zero total are never processed.
-                // Receipts already appended to strSQL are still saved by the block after the loop.
+                // A zero total stops the whole batch: nothing is saved, not even the receipts of
+                // the rows above, and no earlier save's flag lets a print go on.
                 if (ReceiptMain.Total <= 0)
                 {
                     MT.Error("合计金额不能小于或等于 0 ，\n\n 填写下面的单据明细会自动计算出合计金额！");
-                    break;
+                    ALLHelper.IsSaveSuccess = false;
+                    return;
                 }
 
                 // The amount in capital figures and the per-position digits are computed here and
@@ -814,23 +821,24 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string colCell = dgvMain.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= mainTextChanged;
 
                 if (colCell == "CustomerNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the customer number cell requeries the customer lookup
                     // with the typed text.
-                    tb.TextChanged += (sender1, e1) => InitPopupCustomer((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupCustomer((sender1 as TextBox).Text);
                 }
                 if (colCell == "Paytype")
                 {
                     TextBox tb = e.Control as TextBox;
-                    tb.TextChanged += (sender1, e1) => InitPopupPaytype((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupPaytype((sender1 as TextBox).Text);
                 }
                 if (colCell == "Approve" || colCell == "Accountant" || colCell == "Cashier")
                 {
                     TextBox tb = e.Control as TextBox;
-                    tb.TextChanged += (sender1, e1) => InitPopupUser((sender1 as TextBox).Text);
+                    tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupUser((sender1 as TextBox).Text);
                 }
             }
         }
@@ -923,13 +931,14 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string colCell = dgvDetail.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= detailTextChanged;
 
                 if (colCell == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the goods number cell requeries the goods lookup with the
                     // typed text.
-                    tb.TextChanged += (sender1, e1) => InitPopupGoods((sender1 as TextBox).Text);
+                    tb.TextChanged += detailTextChanged = (sender1, e1) => InitPopupGoods((sender1 as TextBox).Text);
                 }
             }
         }

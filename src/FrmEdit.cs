@@ -34,6 +34,12 @@ namespace Avatar
         /// </summary>
         public static FrmEdit Instance;
 
+        /// <summary>
+        /// The goods lookup on the detail grid's editing text box. The grid reuses one box for every
+        /// text cell, so the lookup is taken off before each cell edit and put back only for GoodsNo.
+        /// </summary>
+        EventHandler goodsNoTextChanged;
+
         #endregion
 
         #region 初始化
@@ -516,8 +522,9 @@ namespace Avatar
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MT.Error("FrmEdit.GetMainContent: \n" + ex.Message);
                 return false;
             }
         }
@@ -1230,7 +1237,10 @@ namespace Avatar
         {
             //获取 主单
             if (!GetMainContent())
+            {
+                ALLHelper.IsSaveSuccess = false;
                 return;
+            }
 
             //初始化 ID
             ReceiptMain.Id = btnEdit.Tag.ToString();
@@ -1498,12 +1508,13 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 string fileName = dgvDetail.CurrentCell.OwningColumn.Name;
+                e.Control.TextChanged -= goodsNoTextChanged;
                 if (fileName == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
 
                     //动态绑定数据到 dgvGoods
-                    tb.TextChanged += new EventHandler((sender1, e1) =>
+                    tb.TextChanged += goodsNoTextChanged = new EventHandler((sender1, e1) =>
                     {
                         InitPopupGoods((sender1 as TextBox).Text);
                     });
@@ -1517,9 +1528,10 @@ namespace Avatar
         private void dgvDetail_KeyDown(object sender, KeyEventArgs e)
         {
             //回车：
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && dgvGoods.Visible)
             {
-                // Enter copies the selected goods row into the current detail row.
+                // Enter copies the selected goods row into the current detail row while the goods
+                // list shows.
                 GetGoodsCurrRowValue();   //从 货品列表 获取当前行的数据
             }
 

@@ -196,6 +196,52 @@ namespace Avatar.Tests
             Assert.Equal(5, numbers.Distinct().Count());
         }
 
+        [Fact]
+        public void BatchCreate_ALaterCustomerWithAZeroTotal_SavesNoReceipt()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            batch.dgvMain.Rows[0].Cells["CustomerName"].Value = "李四"; batch.dgvMain.Rows[0].Cells["Total"].Value = 5m;
+            batch.dgvMain.Rows[1].Cells["CustomerName"].Value = "王五"; batch.dgvMain.Rows[1].Cells["Total"].Value = 0m;
+            Assert.Contains(Press(batch, "btnAdd"), t => t.StartsWith("合计金额不能小于或等于 0"));
+            Assert.Equal(0, Count("select count(*) from tb_ReceiptMain"));
+        }
+
+        [Fact]
+        public void BatchCreate_ALineWhoseQuantityBecomesZero_IsSavedWithAZeroSubtotal()
+        {
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            var lines = batch.dgvDetail.Rows;
+            batch.dgvMain.Rows[0].Cells["CustomerName"].Value = "李四";
+            lines[0].Cells["GoodsName"].Value = "铅笔"; lines[0].Cells["Discount"].Value = "10"; lines[0].Cells["GoodsPrice"].Value = "2"; lines[0].Cells["Num"].Value = "3";
+            lines[1].Cells["GoodsName"].Value = "本子"; lines[1].Cells["Discount"].Value = "10"; lines[1].Cells["GoodsPrice"].Value = "4"; lines[1].Cells["Num"].Value = "1";
+            lines[1].Cells["Num"].Value = "0";
+            Assert.Contains("保存成功，可在【开单记录】界面继续打印", Press(batch, "btnAdd"));
+            Assert.Equal(6m, Convert.ToDecimal(DBHelper.GetDataTable("select Total from tb_ReceiptMain").Rows[0][0]));
+            Assert.Equal(0m, Convert.ToDecimal(DBHelper.GetDataTable("select SubTotal from tb_ReceiptDetail where GoodsName = '本子'").Rows[0][0]));
+        }
+
+        [Fact]
+        public void BatchCreate_ALookupLeavesTheReusedEditingBox_WhenAnotherCellIsEdited()
+        {
+            DBHelper.ExecuteSql("insert into tb_Customer (Id, CustomerNo, CustomerName) values ('c1','K001','李四'), ('c2','K002','王五')");
+            DBHelper.ExecuteSql("insert into tb_Goods (Id, GoodsNo, GoodsName) values ('g1','G001','铅笔'), ('g2','G002','本子')");
+            var batch = Open<FrmBatchCreate>("barBtnBatchCreate_ItemClick");
+            // The .NET grid hands one editing box to every text cell it edits (Mono's makes a new one each time).
+            void Edit(DataGridView dgv, TextBox box, string col, string text)
+            {
+                dgv.CurrentCell = dgv.Rows[0].Cells[col];
+                Invoke(batch, dgv.Name + "_EditingControlShowing", dgv, new DataGridViewEditingControlShowingEventArgs(box, new DataGridViewCellStyle()));
+                box.Text = text;
+            }
+            TextBox mainBox = new DataGridViewTextBoxEditingControl(), detailBox = new DataGridViewTextBoxEditingControl();
+            Edit(batch.dgvMain, mainBox, "CustomerNo", "K00");
+            Edit(batch.dgvMain, mainBox, "CustomerName", "李四");
+            Assert.Equal(2, ((DataGridView)Field(batch, "dgvCustomer")).RowCount);
+            Edit(batch.dgvDetail, detailBox, "GoodsNo", "G00");
+            Edit(batch.dgvDetail, detailBox, "GoodsName", "铅笔");
+            Assert.Equal(2, ((DataGridView)Field(batch, "dgvGoods")).RowCount);
+        }
+
         /// <summary>Chooses file in the program's open-file dialog as a user does: types its name and presses the open button.</summary>
         static void ChooseFile(Form dialog, string file)
         {
