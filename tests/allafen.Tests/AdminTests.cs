@@ -66,23 +66,7 @@ namespace Avatar.Tests
         }
 
         [Fact]
-        public void Users_DeleteOfASelectionHoldingTheOnlyAdminRefused()
-        {
-            var f = Open(new FrmUser());
-            Type(f, "txtUsername", "zhang"); Type(f, "txtNewPassword", "1"); Type(f, "txtConfPassword", "1");
-            Get<ComboBoxEdit>(f, "cbbPower").Text = "普通用户";
-            Click(f, "btnAdd");
-            var dgv = Get<DataGridView>(f, "dgv");
-            ClickRow(f, "Username", "zhang");
-            dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Username"].Value == "admin").Selected = true;
-            Assert.True(Get<SimpleButton>(f, "btnDelete").Enabled);
-            Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
-            Assert.Equal(1L, Scalar("select count(*) from tb_User where Username = 'admin'"));
-            Assert.Equal(Get<Control>(f, "lblTips").Text, Msg(f));
-        }
-
-        [Fact]
-        public void Users_ModifyToAnotherAccountsNameRefused()
+        public void Users_RenameToAnotherAccountsNameAndDeleteOfASelectionHoldingTheOnlyAdminRefused()
         {
             var f = Open(new FrmUser());
             Type(f, "txtUsername", "zhang"); Type(f, "txtNewPassword", "1"); Type(f, "txtConfPassword", "1");
@@ -93,6 +77,13 @@ namespace Avatar.Tests
             Click(f, "btnModify");
             Assert.Equal("帐号已存在: admin", Msg(f));
             Assert.Equal(1L, Scalar("select count(*) from tb_User where Username = 'admin'"));
+
+            ClickRow(f, "Username", "zhang");
+            Get<DataGridView>(f, "dgv").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Username"].Value == "admin").Selected = true;
+            Assert.True(Get<SimpleButton>(f, "btnDelete").Enabled);
+            Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
+            Assert.Equal(1L, Scalar("select count(*) from tb_User where Username = 'admin'"));
+            Assert.Equal(Get<Control>(f, "lblTips").Text, Msg(f));
         }
 
         [Fact]
