@@ -54,24 +54,6 @@ namespace Avatar.Tests
             Type(f, "txtNewPassword", "9"); Type(f, "txtConfPassword", "9");
             Click(f, "btnModify");
             Assert.Equal("9", Scalar("select Password from tb_User where Username = 'zhang'"));
-
-            ClickRow(f, "Username", "zhang");
-            Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
-            Assert.Equal(0L, Scalar("select count(*) from tb_User where Username = 'zhang'"));
-
-            ClickRow(f, "Username", "admin");
-            Assert.False(Get<SimpleButton>(f, "btnDelete").Enabled);
-            Assert.False(Get<ComboBoxEdit>(f, "cbbPower").Enabled);
-            Assert.Equal(Get<Control>(f, "lblTips").Text, Msg(f));
-        }
-
-        [Fact]
-        public void Users_RenameToAnotherAccountsNameAndDeleteOfASelectionHoldingTheOnlyAdminRefused()
-        {
-            var f = Open(new FrmUser());
-            Type(f, "txtUsername", "zhang"); Type(f, "txtNewPassword", "1"); Type(f, "txtConfPassword", "1");
-            Get<ComboBoxEdit>(f, "cbbPower").Text = "普通用户";
-            Click(f, "btnAdd");
             ClickRow(f, "Username", "zhang");
             Type(f, "txtUsername", "admin");
             Click(f, "btnModify");
@@ -83,6 +65,15 @@ namespace Avatar.Tests
             Assert.True(Get<SimpleButton>(f, "btnDelete").Enabled);
             Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
             Assert.Equal(1L, Scalar("select count(*) from tb_User where Username = 'admin'"));
+            Assert.Equal(Get<Control>(f, "lblTips").Text, Msg(f));
+
+            ClickRow(f, "Username", "zhang");
+            Harness.Answer(() => Click(f, "btnDelete"), DialogResult.Yes);
+            Assert.Equal(0L, Scalar("select count(*) from tb_User where Username = 'zhang'"));
+
+            ClickRow(f, "Username", "admin");
+            Assert.False(Get<SimpleButton>(f, "btnDelete").Enabled);
+            Assert.False(Get<ComboBoxEdit>(f, "cbbPower").Enabled);
             Assert.Equal(Get<Control>(f, "lblTips").Text, Msg(f));
         }
 
