@@ -218,8 +218,7 @@ namespace Avatar
             {
                 Ping pingSender = new Ping();
                 PingReply reply = pingSender.Send(ip);
-                bool r = Convert.ToBoolean(reply.Status == IPStatus.Success);
-                return r;
+                return reply.Status == IPStatus.Success;
             }
             catch (Exception e)
             {
@@ -363,7 +362,7 @@ namespace Avatar
                 }
                 else
                 {
-                    return Convert.ToBoolean(int.Parse(obj.ToString()) > 0);
+                    return int.Parse(obj.ToString()) > 0;
                 }
             }
         }
@@ -384,7 +383,7 @@ namespace Avatar
             }
             else
             {
-                return Convert.ToBoolean(int.Parse(obj.ToString()) > 0);
+                return int.Parse(obj.ToString()) > 0;
             }
         }
 
@@ -409,7 +408,7 @@ namespace Avatar
             }
             else
             {
-                return Convert.ToBoolean(int.Parse(obj.ToString()) > 0);
+                return int.Parse(obj.ToString()) > 0;
             }
         }
 
@@ -418,7 +417,7 @@ namespace Avatar
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static string String2Json(String s)
+        public static string EscapeSql(String s)
         {
             return s.Replace("'", "''");
         }
@@ -434,8 +433,7 @@ namespace Avatar
                     if (cmd == null) return 0;
                     try
                     {
-                        int rows = cmd.ExecuteNonQuery();
-                        return rows;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (Exception e)
                     {
@@ -462,8 +460,7 @@ namespace Avatar
                 {   
                     try
                     {
-                        int rows = cmd.ExecuteNonQuery();
-                        return rows;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (Exception e)
                     {
@@ -533,8 +530,7 @@ namespace Avatar
                     cmd.Parameters.Add(parm);
                     try
                     {
-                        int rows = cmd.ExecuteNonQuery();
-                        return rows;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (DbException e)
                     {
@@ -555,13 +551,13 @@ namespace Avatar
         //执行SQL语句，增加一条记录
         public static bool Insert(StringBuilder sql)
         {
-            return Convert.ToBoolean(ExecuteSql(sql.ToString())>0);
+            return ExecuteSql(sql.ToString()) > 0;
         }
 
         //执行SQL语句，增加一条记录
         public static bool Insert(StringBuilder sql, params DbParameter[] parms)
         {
-            return Convert.ToBoolean(ExecuteSql(sql.ToString(), parms) > 0);
+            return ExecuteSql(sql.ToString(), parms) > 0;
         }
 
         //执行SQL语句，批量更新记录
@@ -573,13 +569,13 @@ namespace Avatar
         //执行SQL语句，更新一条记录
         public static bool Update(StringBuilder sql)
         {
-            return Convert.ToBoolean(ExecuteSql(sql.ToString())>0);
+            return ExecuteSql(sql.ToString()) > 0;
         }
 
         //执行SQL语句，更新一条记录【带参数】
         public static bool Update(StringBuilder sql, params DbParameter[] parms)
         {
-            return Convert.ToBoolean(ExecuteSql(sql.ToString(), parms) > 0);
+            return ExecuteSql(sql.ToString(), parms) > 0;
         }
 
         //执行SQL语句，批量删除记录
@@ -591,7 +587,7 @@ namespace Avatar
         //执行SQL语句，删除一条记录
         public static bool Delete(StringBuilder sql)
         {
-            return Convert.ToBoolean(ExecuteSql(sql.ToString())>0);
+            return ExecuteSql(sql.ToString()) > 0;
         }
 
         //根据语句及数据库连接串return查询的结果集
@@ -602,8 +598,7 @@ namespace Avatar
             DbCommand cmd = MyCreateCommand(conn, sql, false);
             try
             {
-                DbDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return rdr;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (DbException e)
             {
@@ -622,8 +617,7 @@ namespace Avatar
             DbCommand cmd = MyCreateCommand(conn, sql, parms, false);
             try
             {
-                DbDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return rdr;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (DbException e)
             {
