@@ -90,7 +90,7 @@ namespace Avatar
                     {
                         // Only visible columns are written, so the header line and the data lines
                         // stay aligned; every field, the last included, ends with a tab.
-                        strLine = strLine + dgv.Columns[i].HeaderText.ToString() + Convert.ToChar(9);
+                        strLine = strLine + dgv.Columns[i].HeaderText + '\t';
                     }
                 }
                 objStreamWriter.WriteLine(strLine);
@@ -103,28 +103,27 @@ namespace Avatar
                         // A null cell becomes a single space so the field is still present and
                         // later columns do not shift left.
                         if (dgv.Rows[i].Cells[0].Value == null)
-                            strLine = strLine + " " + Convert.ToChar(9);
+                            strLine = strLine + " " + '\t';
                         else
-                            strLine = strLine + dgv.Rows[i].Cells[0].Value.ToString().Replace("\r\n", " ").Replace("\t", " ") + Convert.ToChar(9);
+                            strLine = strLine + dgv.Rows[i].Cells[0].Value.ToString().Replace("\r\n", " ").Replace("\t", " ") + '\t';
                     }
                     for (int j = 1; j < dgv.Columns.Count; j++)
                     {
                         if (dgv.Columns[j].Visible)
                         {
                             if (dgv.Rows[i].Cells[j].Value == null)
-                                strLine = strLine + " " + Convert.ToChar(9);
+                                strLine = strLine + " " + '\t';
                             else
                             {
-                                string strMyTemStr = "";
-                                strMyTemStr = dgv.Rows[i].Cells[j].Value.ToString();
+                                string cellText = dgv.Rows[i].Cells[j].Value.ToString();
                                 // Line breaks and tabs inside a value are turned into spaces,
                                 // because either would split the value into a new row or a new
                                 // column.
-                                if (strMyTemStr.IndexOf("\r\n") >= 0)
-                                    strMyTemStr = strMyTemStr.Replace("\r\n", " ");
-                                if (strMyTemStr.IndexOf("\t") >= 0)
-                                    strMyTemStr = strMyTemStr.Replace("\t", " ");
-                                strLine = strLine + strMyTemStr + Convert.ToChar(9);
+                                if (cellText.IndexOf("\r\n") >= 0)
+                                    cellText = cellText.Replace("\r\n", " ");
+                                if (cellText.IndexOf("\t") >= 0)
+                                    cellText = cellText.Replace("\t", " ");
+                                strLine = strLine + cellText + '\t';
                             }
 
                         }
@@ -323,9 +322,9 @@ namespace Avatar
                 for (int i = 0; i < dt.Columns.Count; i++)
                     dr[i] = dt.Rows[row - 1][i];
 
-                DataRow dtNew = dt.NewRow();//DOWN复制
+                DataRow drNew = dt.NewRow();//DOWN复制
                 for (int i = 0; i < dt.Columns.Count; i++)
-                    dtNew[i] = dt.Rows[row][i];
+                    drNew[i] = dt.Rows[row][i];
 
                 // The higher index is removed first so the lower index still points at the right
                 // row; with row = 3, rows 3 and 2 are removed, old row 3 goes in at 2 and old row
@@ -333,7 +332,7 @@ namespace Avatar
                 dt.Rows.RemoveAt(row);//删除 UP
                 dt.Rows.RemoveAt(row - 1);//删除 DOWN
 
-                dt.Rows.InsertAt(dtNew, row - 1);//插入新record
+                dt.Rows.InsertAt(drNew, row - 1);//插入新record
 
                 dt.Rows.InsertAt(dr, row);
 
@@ -556,16 +555,16 @@ namespace Avatar
             DataGridView dgv = sender as DataGridView;
             StringBuilder sb = new StringBuilder();
             string col;
-            int num, width;
+            int sort, width;
 
             for (int i = 0; i < dgv.ColumnCount; i++)
             {
                 col = dgv.Columns[i].Name;
-                num = dgv.Columns[i].DisplayIndex;
+                sort = dgv.Columns[i].DisplayIndex;
                 width = dgv.Columns[i].Width;
 
                 sb.Append(" update tb_DataGridView set ");
-                sb.Append(" Sort              =" + num + ",");
+                sb.Append(" Sort              =" + sort + ",");
                 sb.Append(" Width             =" + width);
                 // Column and grid names pass through EscapeSql because they are placed inside
                 // quoted SQL literals.
@@ -596,19 +595,19 @@ namespace Avatar
 
             // One check item per column, including hidden ones, so the user can show them again;
             // Checked mirrors current visibility.
-            BarCheckItem[] m = new BarCheckItem[dgv.ColumnCount];
+            BarCheckItem[] items = new BarCheckItem[dgv.ColumnCount];
 
             for (int i = 0; i < dgv.ColumnCount; i++)
             {
-                m[i] = new BarCheckItem();
-                m[i].Tag = dgv;//用于赋值当前dgv
-                m[i].Description = dgv.Name;//用于赋值当前dgv.name 记录按钮点击的设置
-                m[i].Name = dgv.Columns[i].Name;
-                m[i].Caption = dgv.Columns[i].HeaderText;
-                m[i].Checked = dgv.Columns[i].Visible;
-                m[i].ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(BarCheckItem_Click);
+                items[i] = new BarCheckItem();
+                items[i].Tag = dgv;//用于赋值当前dgv
+                items[i].Description = dgv.Name;//用于赋值当前dgv.name 记录按钮点击的设置
+                items[i].Name = dgv.Columns[i].Name;
+                items[i].Caption = dgv.Columns[i].HeaderText;
+                items[i].Checked = dgv.Columns[i].Visible;
+                items[i].ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(BarCheckItem_Click);
             }
-            popupMenu.AddItems(m);
+            popupMenu.AddItems(items);
             popupMenu.ShowPopup(mousePosition);
 
         }
