@@ -21,22 +21,20 @@ namespace Avatar
         {
             string title = "动态密码 - " + DateTime.Now.ToString("HH:mm:ss");//每分钟一变
             string str = MB.InputBox(tips, "", title, -1, -1);//真密码获取
-            bool saf = GetDynamicPassword() == str;
-            if (saf == false)
+            bool isRight = GetDynamicPassword() == str;
+            if (isRight == false)
             {
                 MT.Error("动态密码错误");
             }
-            return saf;
+            return isRight;
         }
 
         //得到当前的动态密码	
         public static string GetDynamicPassword()
         {
-            string a = DateTime.Now.ToString("HHmm");
-            char[] b = a.ToCharArray();
-            Array.Reverse(b);
-            string input = new string(b);
-            return input;
+            char[] hhmm = DateTime.Now.ToString("HHmm").ToCharArray();
+            Array.Reverse(hhmm);
+            return new string(hhmm);
         }
 
         //加密算法	
@@ -45,8 +43,7 @@ namespace Avatar
             StringBuilder sb = new StringBuilder();
             try
             {
-                byte[] temp1 = Encoding.UTF8.GetBytes(key.Substring(0, 8));
-                byte[] temp2 = temp1;
+                byte[] keyBytes = Encoding.UTF8.GetBytes(key.Substring(0, 8));
                 byte[] buffer = Encoding.UTF8.GetBytes(str);
 
                 DESCryptoServiceProvider provider1 = new DESCryptoServiceProvider();
@@ -54,7 +51,7 @@ namespace Avatar
                 provider1.Padding = PaddingMode.Zeros;
 
                 MemoryStream ms_Encrypt = new MemoryStream();
-                CryptoStream cs_Encrypt = new CryptoStream(ms_Encrypt, provider1.CreateEncryptor(temp1, temp2), CryptoStreamMode.Write);
+                CryptoStream cs_Encrypt = new CryptoStream(ms_Encrypt, provider1.CreateEncryptor(keyBytes, keyBytes), CryptoStreamMode.Write);
                 cs_Encrypt.Write(buffer, 0, buffer.Length);
                 cs_Encrypt.FlushFinalBlock();
                 foreach (byte dd in ms_Encrypt.ToArray())
@@ -75,24 +72,22 @@ namespace Avatar
             string result = "";
             try
             {
-                byte[] temp1 = Encoding.UTF8.GetBytes(key.Substring(0, 8));
-                byte[] temp2 = temp1;
+                byte[] keyBytes = Encoding.UTF8.GetBytes(key.Substring(0, 8));
                 byte[] buffer = new byte[str.Length / 2];
                 for (int i = 0; i < str.Length / 2; i++)
                 {
-                    int temp3 = Convert.ToInt32((str.Substring(i * 2, 2)), 16);
-                    buffer[i] = (byte)temp3;
+                    buffer[i] = (byte)Convert.ToInt32(str.Substring(i * 2, 2), 16);
                 }
 
                 DESCryptoServiceProvider provider2 = new DESCryptoServiceProvider();
                 provider2.Mode = CipherMode.ECB;
                 provider2.Padding = PaddingMode.Zeros;
 
-                MemoryStream ms_Encrypt = new MemoryStream();
-                CryptoStream cs_Encrypt = new CryptoStream(ms_Encrypt, provider2.CreateDecryptor(temp1, temp2), CryptoStreamMode.Write);
-                cs_Encrypt.Write(buffer, 0, buffer.Length);
-                cs_Encrypt.FlushFinalBlock();
-                result = Encoding.UTF8.GetString(ms_Encrypt.ToArray()).TrimEnd(new char[] { '\0' });
+                MemoryStream ms_Decrypt = new MemoryStream();
+                CryptoStream cs_Decrypt = new CryptoStream(ms_Decrypt, provider2.CreateDecryptor(keyBytes, keyBytes), CryptoStreamMode.Write);
+                cs_Decrypt.Write(buffer, 0, buffer.Length);
+                cs_Decrypt.FlushFinalBlock();
+                result = Encoding.UTF8.GetString(ms_Decrypt.ToArray()).TrimEnd(new char[] { '\0' });
             }
             catch (Exception ex)
             {
