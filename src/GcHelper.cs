@@ -363,8 +363,7 @@ namespace Avatar {
 			dlg.Title = "导出Excel";
 			dlg.Filter = "Excel文件(*.xls)|*.xls";
 			dlg.FileName = fileName;
-			DialogResult dr = dlg.ShowDialog();
-			if (dr == DialogResult.OK) {
+			if (dlg.ShowDialog() == DialogResult.OK) {
 				gc.ExportToXls(dlg.FileName);
 				MT.Ok("导出成功");
 				if (autoOpen)

@@ -62,8 +62,7 @@ namespace Avatar
             sql.Append(" where  Id in (" + ReceiptMain.Id + ")");
             sqlArr.Add(sql.ToString());
 
-            int num = Array.IndexOf(ALLHelper.REPORT_NO_DETAIL, AHelper.SOFTNO);
-            if (num == -1)
+            if (Array.IndexOf(ALLHelper.REPORT_NO_DETAIL, AHelper.SOFTNO) == -1)
             {
                 sql.Clear();
                 sql.Append(" select *                ");
