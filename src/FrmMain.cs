@@ -218,9 +218,9 @@ namespace Avatar
 
         private void barBtnTransplate_ItemClick(object sender, ItemClickEventArgs e)
         {
-            FrmTranslate frmPrintSetting = new FrmTranslate();
-            frmPrintSetting.MdiParent = this;
-            frmPrintSetting.Show();
+            FrmTranslate frmTranslate = new FrmTranslate();
+            frmTranslate.MdiParent = this;
+            frmTranslate.Show();
         }
 
         private void barBtnCompany_ItemClick(object sender, ItemClickEventArgs e)
@@ -280,9 +280,9 @@ namespace Avatar
         #region 数据字典
         private void barBtnPaytype_ItemClick(object sender, ItemClickEventArgs e)
         {
-            FrmPaytype frmSource = new FrmPaytype();
-            frmSource.MdiParent = this;
-            frmSource.Show();
+            FrmPaytype frmPaytype = new FrmPaytype();
+            frmPaytype.MdiParent = this;
+            frmPaytype.Show();
         }        
 
         private void barBtnRemark_ItemClick(object sender, ItemClickEventArgs e)
