@@ -264,7 +264,7 @@ namespace Avatar
             // the click.
             for (int i = 0; i < pmTemplate.Manager.Items.Count; i++)
             {
-                ((pmTemplate.Manager.Items[i] as BarCheckItem)).Checked = false;
+                (pmTemplate.Manager.Items[i] as BarCheckItem).Checked = false;
             }
 
             //设置默认模板
@@ -1326,8 +1326,8 @@ namespace Avatar
                 // A click can arrive before any cell is current.
                 if (dgvDetail.CurrentCell == null)
                     return;
-                string fileName = dgvDetail.CurrentCell.OwningColumn.Name;
-                if (fileName == "GoodsNo")
+                string colName = dgvDetail.CurrentCell.OwningColumn.Name;
+                if (colName == "GoodsNo")
                 {
                     // The goods list is positioned under the clicked cell, then filtered by the
                     // text already in that cell.
@@ -1507,9 +1507,9 @@ namespace Avatar
         {
             if (e.Control is TextBox)
             {
-                string fileName = dgvDetail.CurrentCell.OwningColumn.Name;
+                string colName = dgvDetail.CurrentCell.OwningColumn.Name;
                 e.Control.TextChanged -= goodsNoTextChanged;
-                if (fileName == "GoodsNo")
+                if (colName == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
 
@@ -1653,11 +1653,11 @@ namespace Avatar
         //清空当前行或所有行
         private void popupMenuItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var v = e.Item.Caption;
+            var caption = e.Item.Caption;
             // The action is chosen by caption text. These strings must match the captions set on
             // barBtnCleanSelected and barBtnCleanAll.
-            if (v == "清空选中明细") DgvHelper.CleanCurrRow(dgvDetail);
-            if (v == "清空全部明细") DgvHelper.CleanAllRow(dgvDetail);
+            if (caption == "清空选中明细") DgvHelper.CleanCurrRow(dgvDetail);
+            if (caption == "清空全部明细") DgvHelper.CleanAllRow(dgvDetail);
         }
 
         #endregion
