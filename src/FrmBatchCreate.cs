@@ -750,9 +750,9 @@ namespace Avatar
 
             // Only one lookup grid is shown at a time. Each lookup grid is hidden unless the
             // clicked column is its own.
-            string colCell = dgvMain.CurrentCell.OwningColumn.Name;
+            string colName = dgvMain.CurrentCell.OwningColumn.Name;
 
-            if (colCell == "CustomerNo")
+            if (colName == "CustomerNo")
             {
                 DgvHelper.SetPopupDgvPosition(dgvMain, dgvCustomer, e);
                 dgvCustomer.Visible = true;
@@ -763,7 +763,7 @@ namespace Avatar
                 dgvCustomer.Visible = false;
             }
 
-            if (colCell == "Paytype")
+            if (colName == "Paytype")
             {
                 DgvHelper.SetPopupDgvPosition(dgvMain, dgvPaytype, e);
                 dgvPaytype.Visible = true;
@@ -776,7 +776,7 @@ namespace Avatar
 
             // One user lookup serves all three sign-off columns. Its click handler writes to
             // whichever cell is current.
-            if (colCell == "Approve" || colCell == "Accountant" || colCell == "Cashier")
+            if (colName == "Approve" || colName == "Accountant" || colName == "Cashier")
             {
                 DgvHelper.SetPopupDgvPosition(dgvMain, dgvUser, e);
                 dgvUser.Visible = true;
@@ -820,22 +820,22 @@ namespace Avatar
         {
             if (e.Control is TextBox)
             {
-                string colCell = dgvMain.CurrentCell.OwningColumn.Name;
+                string colName = dgvMain.CurrentCell.OwningColumn.Name;
                 e.Control.TextChanged -= mainTextChanged;
 
-                if (colCell == "CustomerNo")
+                if (colName == "CustomerNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the customer number cell requeries the customer lookup
                     // with the typed text.
                     tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupCustomer((sender1 as TextBox).Text);
                 }
-                if (colCell == "Paytype")
+                if (colName == "Paytype")
                 {
                     TextBox tb = e.Control as TextBox;
                     tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupPaytype((sender1 as TextBox).Text);
                 }
-                if (colCell == "Approve" || colCell == "Accountant" || colCell == "Cashier")
+                if (colName == "Approve" || colName == "Accountant" || colName == "Cashier")
                 {
                     TextBox tb = e.Control as TextBox;
                     tb.TextChanged += mainTextChanged = (sender1, e1) => InitPopupUser((sender1 as TextBox).Text);
@@ -858,9 +858,9 @@ namespace Avatar
 
             Tag = "dgvDetail";
 
-            string colCell = dgvDetail.CurrentCell.OwningColumn.Name;
+            string colName = dgvDetail.CurrentCell.OwningColumn.Name;
 
-            if (colCell == "GoodsNo")
+            if (colName == "GoodsNo")
             {
                 DgvHelper.SetPopupDgvPosition(dgvDetail, dgvGoods, e);
                 dgvGoods.Visible = true;
@@ -930,10 +930,10 @@ namespace Avatar
         {
             if (e.Control is TextBox)
             {
-                string colCell = dgvDetail.CurrentCell.OwningColumn.Name;
+                string colName = dgvDetail.CurrentCell.OwningColumn.Name;
                 e.Control.TextChanged -= detailTextChanged;
 
-                if (colCell == "GoodsNo")
+                if (colName == "GoodsNo")
                 {
                     TextBox tb = e.Control as TextBox;
                     // Each keystroke in the goods number cell requeries the goods lookup with the
