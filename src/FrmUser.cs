@@ -47,15 +47,15 @@ namespace Avatar
 			btnModify.Enabled = true;
 
 			//计算有效管理员帐号数量
-			int i = 0;
+			int adminCount = 0;
 			for(int j = 0; j < dgv.RowCount; j++)
 			{
 				if(dgv.Rows[j].Cells["Power"].Value.ToString()=="管理员" && dgv.Rows[j].Cells["Status"].Value.ToString()=="有效")
-					i++;
+					adminCount++;
 			}
 
 			//选中有效管理员帐号，禁止修改状态和权限
-			if (cbbPower.Text == "管理员" & cbbStatus.Text == "有效" && i==1)
+			if (cbbPower.Text == "管理员" & cbbStatus.Text == "有效" && adminCount==1)
 			{
 				cbbPower.Enabled = false;
 				cbbStatus.Enabled = false;
@@ -135,16 +135,16 @@ namespace Avatar
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
 			//选中的行包含全部有效管理员帐号，禁止删除
-			int i = 0, k = 0;
+			int adminCount = 0, selectedAdminCount = 0;
 			for (int j = 0; j < dgv.RowCount; j++)
 			{
 				if (dgv.Rows[j].Cells["Power"].Value.ToString() == "管理员" && dgv.Rows[j].Cells["Status"].Value.ToString() == "有效")
 				{
-					i++;
-					if (dgv.Rows[j].Selected) k++;
+					adminCount++;
+					if (dgv.Rows[j].Selected) selectedAdminCount++;
 				}
 			}
-			if (k > 0 && k == i)
+			if (selectedAdminCount > 0 && selectedAdminCount == adminCount)
 			{
 				lblMsg.Text = lblTips.Text;
 				return;
