@@ -41,8 +41,7 @@ namespace Avatar {
 		public static Image BytesToImage(byte[] buffer) {
 			// The stream is left open because GDI+ needs it for as long as the Image lives.
 			MemoryStream ms = new MemoryStream(buffer);
-			Image image = System.Drawing.Image.FromStream(ms);
-			return image;
+			return Image.FromStream(ms);
 		}
 
 		public static Image BytesToImage(object obj) {
