@@ -12,7 +12,7 @@ namespace Avatar
         {
             try
             {
-                DateTime dt = Convert.ToDateTime(str);
+                Convert.ToDateTime(str);
                 return true;
             }
             catch
@@ -57,30 +57,30 @@ namespace Avatar
         public static string GetWeek()
         {
             string DayValue = string.Empty;
-            // DayOfWeek runs from Sunday = 0, so default covers Saturday (6). Uses local time.
-            switch ((int)DateTime.Now.DayOfWeek)
+            // The default covers Saturday. Uses local time.
+            switch (DateTime.Now.DayOfWeek)
             {
-                case 0:
+                case DayOfWeek.Sunday:
                     DayValue = "星期日";
                     break;
 
-                case 1:
+                case DayOfWeek.Monday:
                     DayValue = "星期一";
                     break;
 
-                case 2:
+                case DayOfWeek.Tuesday:
                     DayValue = "星期二";
                     break;
 
-                case 3:
+                case DayOfWeek.Wednesday:
                     DayValue = "星期三";
                     break;
 
-                case 4:
+                case DayOfWeek.Thursday:
                     DayValue = "星期四";
                     break;
 
-                case 5:
+                case DayOfWeek.Friday:
                     DayValue = "星期五";
                     break;
 
