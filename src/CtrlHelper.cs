@@ -101,7 +101,7 @@ namespace Avatar
         /// </summary>
         public static void TextEdit_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
             {
                 e.Handled = true;
             }
@@ -131,7 +131,7 @@ namespace Avatar
         /// </summary>
         public static void ComboBoxEdit_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b' && e.KeyChar != '.' && e.KeyChar != '-')
             {
                 e.Handled = true;
             }
